@@ -159,7 +159,7 @@ public class shopScheduler : MonoBehaviour
 
 	public virtual void tryAgain()
 	{
-		clienteConectadoCompra(extraLifesAComprar);
+		compraWeb(extraLifesAComprar);
 	}
 
 	public virtual void checkObj()

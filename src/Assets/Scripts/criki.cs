@@ -2243,6 +2243,14 @@ public partial class criki : MonoBehaviour
 				audioSecundarioFx.PlayOneShot(agarroPoderFx);
 
 		}
+		else if (other.name.Contains("bichoColorado") && triggerHabilitado)
+		{
+			if (tengoTermo)
+				impactoBichoConTermo();
+			else
+				impactoBicho();
+			Destroy(other.gameObject);
+		}
 		else if (other.name.Contains("semilla"))
 		{
 			nubePlataformaSchedulerJS.incrementarSemilla();

@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using UnityScript;
-using UnityScript.Lang;
 
 [Serializable]
 public partial class plataformaScheduler : MonoBehaviour
@@ -2045,52 +2042,7 @@ public partial class plataformaScheduler : MonoBehaviour
             posX = plataforma.transform.position.x;
 
     
-            UnityEngine.Debug.Log("asignand plat en eliminar y cambiar plat 3 mas");
-            this.plataformaActual = plataforma;
-
-            if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaGigante"))
-                this.tipoPlat = "huboGigante";
-
-
-            else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaBanana"))
-                this.tipoPlat = "huboBanana";
-
-
-            else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaDescanso"))
-                this.tipoPlat = "huboDescanso";
-
-
-            else
-                this.tipoPlat = "";
-            
-            this.mariquitaCreada = false;
-            this.saltoDoble = false;
-            this.crearZonaObstaculo = false;
-            this.esZonaFija = false;
-
-            Transform miniGrillo = plataformaActual.transform.Find("miniGrillo");
-            if (miniGrillo != null)
-            {
-                miniGrillo.parent = null;
-                miniGrillo.gameObject.active = false;            
-            }
-
-            foreach (GameObject gameObj in gameList)
-            {
-                if (gameObj.transform.position.x > posX)
-                {
-                    if (gameObj.name.Contains("Pais"))
-                    {
-                        crearPlataformaDescanso = true;
-                    }
-                    recrearPlataformasEspeciales(gameObj.name);
-
-                    volverIndiceAtras(gameObj.name);
-                    ((global::plataforma)gameObj.GetComponent(typeof(global::plataforma))).desactivar();
-                }
-            }
-            
-            hallarSizeXPlataforma();
+            eliminarPlatAux(plataforma);
 
             if (((UnityEngine.Object)plataformaActualCriki).name.Contains("Descanso"))
             {

@@ -218,7 +218,7 @@ public class rankingScheduler : MonoBehaviour
 		else
 		{
 			guardarEnServidor();
-			Application.LoadLevel("Criki");
+			Application.LoadLevel("criki");
 
 		}
 		

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 
 [Serializable]
 public class cambioEstacion : MonoBehaviour
@@ -518,6 +517,13 @@ public class cambioEstacion : MonoBehaviour
 			setearAlfa(backGroundSecundario, backGroundSecundario.color.a + deltaTransicion);
 			setearAlfa(nubeSecundario, nubeSecundario.color.a + deltaTransicion);
 			setearAlfa(solLunaSecundario, solLunaSecundario.color.a + deltaTransicion);
+
+			if(busquePlataformas) {
+				if(transicion == "tarde_noche")
+					oscurecerPlataformas();
+				else
+					aclararPlataformas();
+			}
 		} else {
 			setearColor();
 			transicion = "terminada";
