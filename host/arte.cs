@@ -120,8 +120,9 @@ namespace RunCriki
 		static GameObject plataformaPrefab(string nombre, float ancho, float alto)
 		{
 			GameObject g = conScripts(nombre, "plataforma", typeof(plataforma));
+			g.GetComponent<plataforma>().posEliminacion = ancho / 2 + 200;
 			sprite(g, nombre, ancho, alto);
-			caja(g, ancho, alto > 100 ? 40 : 60, alto > 100 ? alto / 2 - 20 : 0);
+			caja(g, ancho, 40, alto > 100 ? alto / 2 - 20 : 10);
 			return g;
 		}
 
@@ -193,7 +194,7 @@ namespace RunCriki
 
 			prefab("banana", () => { GameObject g = conScripts("banana", "objetos"); caja(g, 40, 30); return g; });
 			prefab("extraLife", () => { GameObject g = conScripts("extraLife", "objetos"); caja(g, 40, 40); return g; });
-			prefab("termo", () => { GameObject g = conScripts("termo", "premio", typeof(termoTrigger)); caja(g, 60, 200); return g; });
+			prefab("termo", () => { GameObject g = conScripts("termo", "premio", typeof(termoTrigger)); caja(g, 60, 200, -150); return g; });
 			prefab("bichoColorado", () =>
 			{
 				GameObject g = conScripts("bichoColorado", "bichoColorado");

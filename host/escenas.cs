@@ -54,7 +54,7 @@ namespace RunCriki
 			// the cricket, its legs, sounds and smoke
 			GameObject g = objeto("criki", null, -218, -52, -1);
 			sprite(g, "grillo", 80, 150);
-			caja(g, 60, 250);
+			caja(g, 60, 100, -50);
 			criki c = g.AddComponent<criki>();
 			c.miAnimationTorso = animador(g, libreriaCriki);
 			c.comenzar = false;

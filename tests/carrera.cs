@@ -1,0 +1,93 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static RunCriki.Tests.juego;
+
+namespace RunCriki.Tests
+{
+	// The run: help, count, running and jumping across platforms, metres, day and night.
+	public class carrera
+	{
+		[Fact]
+		public void laCuentaTerminaElGrilloCorreCaeEnPlataformasYSalta()
+		{
+			abrir("criki", yaJugo: false);
+			esperar(5);
+			Assert.True(Engine.FindAny("help").active);
+			Assert.False(escena.comenzar, "the count waits for the help to close");
+
+			programa.ejecutar("send help onClose");
+			esperar(5);
+			Assert.True(escena.comenzar && plataformas.comenzar && grillo.comenzar);
+			Assert.False(ReferenceEquals(grillo.tiroMate, null), "the mate was thrown");
+			int metros = escena.metrosInt;
+			esperar(1);
+			Assert.True(escena.metrosInt > metros);
+			Assert.Equal("plataformaDescansoHOLANDA", grillo.plataformaActualCriki.name);
+
+			float y = grillo.transform.position.y;
+			programa.ejecutar("key Space");
+			esperar(0.2f);
+			Assert.True(grillo.transform.position.y > y + 100);
+		}
+
+		[Fact]
+		public void sinSaltarElGrilloCaeEnElPrimerHuecoYMuere()
+		{
+			correr();
+			string salida = log(() => esperar(12));
+			Assert.Contains("ejecutando muerte", salida);
+		}
+
+		[Fact]
+		public void elSegundoSaltoEnElAireSoloValeDespuesDeLaPlataformaDobleSalto()
+		{
+			correr();
+			programa.ejecutar("key Space");
+			esperar(0.3f);
+			float y = grillo.transform.position.y;
+			programa.ejecutar("key UpArrow");
+			esperar(0.1f);
+			Assert.True(grillo.transform.position.y < y + 60, "no double jump without the mini-cricket's platform");
+
+			correr();
+			GameObject doble = (GameObject)Object.Instantiate(Resources.Load("plataforma1HOLANDA"));
+			doble.name = "plataforma1HOLANDASimpledobleSalto__99";
+			doble.transform.position = grillo.transform.position + new Vector3(0, -300, 0);
+			esperar(0.1f);
+			programa.ejecutar("key Space");
+			esperar(0.3f);
+			y = grillo.transform.position.y;
+			programa.ejecutar("tap jumpButton");
+			esperar(0.1f);
+			Assert.True(grillo.transform.position.y > y + 60, "double jump after the dobleSalto platform");
+		}
+
+		[Fact]
+		public void lasPlataformasQueQuedanDetrasDeLaCamaraSeRetiran()
+		{
+			correr();
+			esperar(3);
+			GameObject[] plataformasActivas = GameObject.FindGameObjectsWithTag("plataforma");
+			float camara = GameObject.Find("tk2dCamera").transform.position.x;
+			Assert.Contains(plataformasActivas, p => p.transform.position.x > camara);
+			Assert.DoesNotContain(plataformasActivas, p => camara - 240 > p.transform.position.x + p.GetComponent<plataforma>().posEliminacion);
+		}
+
+		[Fact]
+		public void cadaCuarentaSegundosCambiaLaHoraDelDiaSalvoConUnEfecto()
+		{
+			correr();
+			cambioEstacion estacion = script<cambioEstacion>("cambioEstacion");
+			int dia = estacion.estacion;
+			esperar(33);
+			Assert.Equal(dia, estacion.estacion);
+			esperar(2);
+			Assert.Equal(estacion.TARDE, estacion.estacion);
+
+			script<shaderScheduler>("shaderScheduler").activarPsycoDelico();
+			esperar(41);
+			Assert.Equal(estacion.TARDE, estacion.estacion);
+		}
+	}
+}

@@ -1,0 +1,56 @@
+// Test helpers: open a scene as the start does and play it frame by frame.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RunCriki.Tests
+{
+	public static class juego
+	{
+		static bool registrado;
+
+		// A fresh run of a scene: no saved preferences but those given, the seed fixed.
+		public static void abrir(string escena, bool yaJugo = true)
+		{
+			if (!registrado)
+			{
+				escenas.registrar();
+				registrado = true;
+			}
+			Engine.Reset();
+			UnityEngine.Random.seed = 1;
+			if (yaJugo)
+				PlayerPrefs.SetInt("yaJugo", 1);
+			Engine.LoadLevelNow(escena);
+		}
+
+		public static void esperar(float segundos) { Engine.Run(segundos); }
+
+		public static T script<T>(string objeto) where T : Component { return Engine.FindAny(objeto).GetComponent<T>(); }
+
+		public static criki grillo { get { return script<criki>("criki"); } }
+		public static sceneScheduler escena { get { return script<sceneScheduler>("sceneScheduler"); } }
+		public static plataformaScheduler plataformas { get { return script<plataformaScheduler>("plataformaScheduler"); } }
+
+		// Opens the game and plays until the count's "go" has the cricket running.
+		public static void correr()
+		{
+			abrir("criki");
+			esperar(6);
+		}
+
+		// What the game logs while the action runs.
+		public static string log(Action accion)
+		{
+			TextWriter antes = Console.Out;
+			StringWriter salida = new StringWriter();
+			Console.SetOut(salida);
+			try { accion(); }
+			finally { Console.SetOut(antes); }
+			return salida.ToString();
+		}
+	}
+}
