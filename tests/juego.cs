@@ -42,6 +42,21 @@ namespace RunCriki.Tests
 			esperar(6);
 		}
 
+		// The cricket stops where it is (its Update idles, no fall, no death) while the run's timers go on.
+		public static void quieto() { grillo.comenzar = false; }
+
+		// The cricket lands on that many new platforms in a row, as running over them does.
+		public static void pisarPlataformas(int cantidad, string nombre = "plataforma1HOLANDASimple")
+		{
+			for (int i = 0; i < cantidad; i++)
+			{
+				GameObject p = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("plataforma1HOLANDA"));
+				p.name = nombre + "__" + (100 + i);
+				p.transform.position = grillo.transform.position + new Vector3(0, -300, 0);
+				esperar(0.1f);
+			}
+		}
+
 		// What the game logs while the action runs.
 		public static string log(Action accion)
 		{

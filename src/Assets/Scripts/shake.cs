@@ -16,7 +16,7 @@ public class shake : MonoBehaviour
 			transform.position = posicionOriginal + new Vector3(Random.Range(-shake_intensity, shake_intensity), Random.Range(-shake_intensity, shake_intensity), 0);
 			shake_intensity -= shake_decay;
 			if (shake_intensity <= 0)
-				reset();
+				transform.position = posicionOriginal;
 		}
 	}
 
