@@ -73,6 +73,8 @@ public partial class criki
 
 	public void terminarCielo(bool porCaida)
 	{
+		if (!estoyEnCielo)
+			return;
 		Debug.Log("termina el cielo " + (porCaida ? "por caida" : "en el pasto"));
 		estoyEnCielo = false;
 		triggerCielo = true;
