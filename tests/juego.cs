@@ -46,13 +46,13 @@ namespace RunCriki.Tests
 		public static void quieto() { grillo.comenzar = false; }
 
 		// The cricket lands on that many new platforms in a row, as running over them does.
-		public static void pisarPlataformas(int cantidad, string nombre = "plataforma1HOLANDASimple")
+		public static void pisarPlataformas(int cantidad, string nombre = "plataforma1HOLANDASimple", string prefab = "plataforma1HOLANDA")
 		{
 			for (int i = 0; i < cantidad; i++)
 			{
-				GameObject p = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("plataforma1HOLANDA"));
+				GameObject p = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab));
 				p.name = nombre + "__" + (100 + i);
-				p.transform.position = grillo.transform.position + new Vector3(0, -300, 0);
+				p.transform.position = grillo.transform.position + new Vector3(0, -50 - p.GetComponent<BoxCollider>().center.y, 0);
 				esperar(0.1f);
 			}
 		}
