@@ -57,6 +57,27 @@ namespace RunCriki.Tests
 			}
 		}
 
+		// The game's server stand-in on loopback, and the setting that points the game's requests at it.
+		static System.Net.HttpListener servidor;
+
+		public static void conServidor(bool conectado = true)
+		{
+			if (servidor == null)
+				servidor = servidorCriki.servidor.iniciar(28765);
+			Environment.SetEnvironmentVariable("CRIKI_SERVER", conectado ? "http://127.0.0.1:28765" : null);
+		}
+
+		// Plays until the cricket, with no life left, dies: the shop is offered.
+		public static shopScheduler perderTodo()
+		{
+			correr();
+			grillo.extraLife = 0;
+			GameObject llama = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("llama1"));
+			llama.transform.position = grillo.transform.position + new Vector3(20, -50, 0);
+			esperar(2);
+			return script<shopScheduler>("shop(Clone)");
+		}
+
 		// What the game logs while the action runs.
 		public static string log(Action accion)
 		{
