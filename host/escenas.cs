@@ -138,8 +138,9 @@ namespace RunCriki
 			escena.cartelObj = cartelObj;
 			escena.firstText = texto("firstText", cartelObj);
 			escena.paisText = texto("paisText", cartelObj);
-			cartelCannavis canavis = con<cartelCannavis>("cartelCanavis");
+			cartelCannavis canavis = objeto("cartelCanavis", null, 415, 0).AddComponent<cartelCannavis>();
 			canavis.cartelFondo = canavis.gameObject.AddComponent<Animation>();
+			canavis.numero = sprite(objeto("numeroCanavis", canavis.gameObject), "numero_5");
 
 			// the curtain starts hidden; its mask is in the scene until its Start makes its own
 			GameObject cortinaObj = objeto("cortina", null, 0, 252);

@@ -80,12 +80,17 @@ namespace RunCriki.Tests
 		{
 			correr();
 			tocar(plataformas.brownie);
-			esperar(4.5f);
+			cartelCannavis cartel = script<cartelCannavis>("cartelCanavis");
+			esperar(3.2f);
+			Assert.Equal(2, cartel.estado);
+			Assert.Equal("numero_3", cartel.numero.CurrentSprite.name);
+			esperar(1.3f);
 			Assert.NotEqual(variableGlobal.ENNUBE, grillo.estado);
 			esperar(1.5f);
 			Assert.Equal(1, grillo.tipo);
 			Assert.True(script<shaderScheduler>("shaderScheduler").hayBrownie);
 			esperar(14);
+			Assert.Equal(0, cartel.estado);
 			Assert.Equal(0, grillo.tipo);
 			Assert.Equal(variableGlobal.NORMAL, grillo.estado);
 		}
