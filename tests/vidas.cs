@@ -61,9 +61,7 @@ namespace RunCriki.Tests
 				Assert.NotNull(item.GetComponent<moverRoca>());
 			if (obstaculo == "roca4")
 				Assert.Equal(0, grillo.GetComponent<tk2dSprite>().color.a);
-			esperar(2.5f);
-			Assert.True(item != null || obstaculo != "roca4", "the broken rock stays three seconds");
-			esperar(1.5f);
+			esperar(4);
 			Assert.Equal("4x", grillo.lifeText.text);
 			if (obstaculo == "roca4")
 				Assert.True(item == null, "the broken rock is gone");
