@@ -24,13 +24,11 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Shader shader;
-		public Color color = Color.white;
 	}
 
 	public class Renderer : Component
 	{
 		Material instance;
-		public bool enabled = true;
 		// The size of what is drawn, in the object's own units (a stand-in for the mesh): set by the host.
 		public Vector3 size;
 
@@ -130,11 +128,10 @@ namespace UnityEngine
 		public float pitch = 1;
 		public float volume = 1;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastOneShot { get; private set; }
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip shot) { lastOneShot = shot; }
+		public void PlayOneShot(AudioClip shot) { }
 	}
 
 	public class AnimationClip : Object
@@ -154,7 +151,7 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public List<AnimationClip> clips = new List<AnimationClip>();
 		float remaining;
-		public string playing { get; private set; }
+		string playing;
 
 		public AnimationState this[string name]
 		{

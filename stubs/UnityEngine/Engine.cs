@@ -68,8 +68,8 @@ namespace UnityEngine
 		{
 			levelToLoad = null;
 			foreach (GameObject g in objects.ToList())
-				if (!KeptRoot(g))
-					g.destroyed = true;
+				if (g.transform.parent == null && !g.kept)
+					DestroyTree(g);
 			objects.RemoveAll(g => g.destroyed);
 			coroutines.RemoveAll(c => c.owner.gameObject.destroyed);
 			touching.Clear();
@@ -81,14 +81,6 @@ namespace UnityEngine
 			}
 			else
 				Debug.Log("scene \"" + name + "\" is not part of this code: it loads empty");
-		}
-
-		static bool KeptRoot(GameObject g)
-		{
-			Transform t = g.transform;
-			while (t.parent != null)
-				t = t.parent;
-			return t.gameObject.kept;
 		}
 
 		public static Object Load(string path, Type type)

@@ -29,8 +29,7 @@ public class tk2dSprite : tk2dBaseSprite
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text = "";
-	public string committed { get; private set; } = "";
-	public void Commit() { committed = text; }
+	public void Commit() { }
 }
 
 public class tk2dSpriteAnimationClip
