@@ -14,17 +14,30 @@ namespace RunCriki.Tests
 			return item;
 		}
 
+		static void hasta(System.Func<bool> condicion)
+		{
+			for (int i = 0; i < 1200 && !condicion(); i++)
+				esperar(1 / 60f);
+		}
+
 		[Fact]
-		public void conVidasElGrilloReviveYSigueSinVidasSeGuardaElPuntajeYApareceLaTienda()
+		public void cadaMuerteGastaUnaVidaLaCuentaCongelaCaracolesYSinVidasElJuegoTermina()
 		{
 			correr();
-			string salida = log(() => esperar(10));
-			Assert.Contains("ejecutando muerte", salida);
-			Assert.Contains("after cae plat", salida);
+			Assert.Contains("ejecutando muerte", log(() => hasta(() => grillo.miAnimationTorso.CurrentClip.name == "reviveSalta")));
+			grillo.transform.position += new Vector3(0, 1500, 0); // a revive flight longer than the "reviveSalta" clip
+			Assert.Contains("after cae plat", log(() => hasta(() => !grillo.miAnimationTorso.CurrentClip.name.StartsWith("revive"))));
 			Assert.Equal("4x", grillo.lifeText.text);
-			Assert.Null(GameObject.Find("shop(Clone)"));
-			esperar(3);
-			Assert.True(grillo.comenzar || Engine.FindAny("number").transform.localScale.x > 0, "the revive count runs");
+
+			GameObject caracol = delante("caracol", -600);
+			pisarPlataformas(1); // the next platform starts the revive count
+			Assert.False(grillo.comenzar);
+			float x = caracol.transform.position.x;
+			esperar(1);
+			Assert.Equal(x, caracol.transform.position.x);
+			hasta(() => grillo.comenzar);
+			esperar(0.1f);
+			Assert.True(caracol.transform.position.x < x, "the count's end lets the snails go");
 
 			grillo.extraLife = 0;
 			delante("llama1");
@@ -41,7 +54,12 @@ namespace RunCriki.Tests
 			Assert.Null(GameObject.Find("shop(Clone)"));
 			Assert.Equal("3x", grillo.lifeText.text);
 			Assert.True(grillo.comenzar);
-			Assert.Contains("after cae plat", log(() => esperar(3)));
+			Assert.Contains("after cae plat", log(() => hasta(() => !grillo.comenzar)));
+
+			grillo.extraLife = 0; // a death during the revive count ends the run for good
+			delante("llama1", 0);
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(log(() => esperar(8)), "game over"));
+			Assert.False(grillo.comenzar);
 		}
 
 		[Theory]

@@ -57,13 +57,20 @@ public partial class startNumberos
 		}
 	}
 
-	public virtual void terminarConteo()
+	// el fin del juego corta la cuenta que corria: no arranca nada
+	public virtual void cancelarConteo()
 	{
 		termine = true;
 		transform.localScale = new Vector3(0, 0, 1);
+	}
+
+	public virtual void terminarConteo()
+	{
+		cancelarConteo();
 
 		sceneScheduler sceneSchedulerJS = (sceneScheduler)GameObject.Find("sceneScheduler").GetComponent(typeof(sceneScheduler));
 		sceneSchedulerJS.comenzar = true;
+		sceneSchedulerJS.congelarCaracoles(false);
 
 		if (tipoEvento == COMIENZO)
 			crikiJS.tirarMate();

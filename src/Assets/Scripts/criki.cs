@@ -1993,6 +1993,7 @@ public partial class criki : MonoBehaviour
 				reviviCompraVida = false;
 				caiPorRevivir = false;
 				comenzar = false;
+				sceneSchedulerJS.congelarCaracoles(true);
 				GameObject.Find("number").GetComponent<startNumberos>().comenzarRevivir();
 			}
 			

@@ -41,6 +41,7 @@ public partial class criki
 			Debug.Log("game over con " + sceneSchedulerJS.metrosInt + " metros");
 			comenzar = false;
 			guardarPuntaje();
+			((startNumberos)GameObject.Find("number").GetComponent(typeof(startNumberos))).cancelarConteo();
 			Instantiate(Resources.Load("shop"));
 		}
 	}
@@ -68,6 +69,7 @@ public partial class criki
 		triggerPlataformaHabilitado = true;
 		GetComponent<tk2dSprite>().FlipX = false;
 		reviviCompraVida = true;
+		miAnimationTorso.AnimationCompleted = null;
 		revive();
 	}
 
