@@ -62,7 +62,13 @@ namespace RunCriki.Tests
 		{
 			correr();
 			diezHojas();
-			esperar(7.5f);
+			esperar(3.8f);
+			Assert.Equal("numero_3", Engine.FindAny("number").GetComponent<tk2dSprite>().CurrentSprite.name);
+			programa.ejecutar("send sceneScheduler onPause"); // the sky's count, like the first, takes no pause
+			Assert.False(Engine.FindAny("fondoNegro").active);
+			programa.ejecutar("send sceneScheduler onPause");
+			esperar(3.3f);
+			Assert.Equal(variableGlobal.ANGELITO, grillo.estado);
 			programa.ejecutar("send sceneScheduler onPause");
 			Assert.False(grillo.nubePlataformaSchedulerJS.comenzar);
 			Assert.False(plataformas.comenzar);

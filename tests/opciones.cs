@@ -43,7 +43,7 @@ namespace RunCriki.Tests
 		}
 
 		[Fact]
-		public void laAyudaDetieneElJuegoYAlCerrarlaSigueDespuesDeLaCuenta()
+		public void laAyudaDetieneElJuegoYAlCerrarlaVuelveAComoEstaba()
 		{
 			correr();
 			programa.ejecutar("send number onHelp");
@@ -52,9 +52,21 @@ namespace RunCriki.Tests
 			Assert.False(escena.comenzar);
 			programa.ejecutar("send help onClose");
 			Assert.False(Engine.FindAny("help").active);
+			int metros = escena.metrosInt;
+			esperar(0.5f);
+			Assert.True(escena.metrosInt > metros, "the run goes on with the cricket");
+
+			programa.ejecutar("send sceneScheduler onPause");
+			programa.ejecutar("send number onHelp");
+			programa.ejecutar("send help onClose");
+			metros = escena.metrosInt;
+			esperar(1);
+			Assert.Equal(0, Time.timeScale);
+			Assert.Equal(metros, escena.metrosInt);
+			Assert.True(escena.fondoNegro.active);
+			programa.ejecutar("send sceneScheduler onPause");
 			esperar(4);
-			Assert.Equal(1, Time.timeScale);
-			Assert.True(escena.comenzar);
+			Assert.True(escena.metrosInt > metros);
 		}
 
 		[Fact]
@@ -88,14 +100,19 @@ namespace RunCriki.Tests
 		}
 
 		[Fact]
-		public void reiniciarCargaElJuegoYSalirVaAlMenu()
+		public void reiniciarCargaElJuegoYSalirVaAlMenuAunDesdeLaPausa()
 		{
 			correr();
+			programa.ejecutar("send sceneScheduler onPause");
 			programa.ejecutar("send sceneScheduler onReset");
 			esperar(0.1f);
 			Assert.Equal("criki", Application.loadedLevelName);
 			Assert.Equal(0, escena.metrosInt);
+			esperar(6);
+			Assert.True(grillo.comenzar, "the new run plays");
+			programa.ejecutar("send sceneScheduler onPause");
 			string salida = log(() => { programa.ejecutar("send sceneScheduler onExit"); esperar(0.1f); });
+			Assert.Equal(1, Time.timeScale);
 			Assert.Equal("home", Application.loadedLevelName);
 			Assert.Contains("not part of this code", salida);
 		}

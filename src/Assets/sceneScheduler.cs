@@ -1452,12 +1452,14 @@ public partial class sceneScheduler : MonoBehaviour
 	//Options Methods
 	
 	public void onReset () {
+		Time.timeScale = 1;
 		Application.LoadLevel("criki");
 		
 	}
 	
 	public void onExit () {
 		
+		Time.timeScale = 1;
 		Application.LoadLevel("home");
 		
 	}

@@ -41,8 +41,10 @@ public partial class sceneScheduler
 		dejarDeTintinear();
 	}
 
+	// la cuenta del cielo, como la primera, no deja pausar hasta el go (terminarConteo)
 	public void irAlCieloLuegoDeCortina()
 	{
+		comenzar = false;
 		plataformaSchedulerJS.comenzar = false;
 		plataformaSchedulerJS.eliminarYCambiarTodasPlataformas();
 		plataformaSchedulerJS.eliminarObjetos();

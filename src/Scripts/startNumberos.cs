@@ -80,6 +80,7 @@ public partial class startNumberos : MonoBehaviour
 		posicionHelp.x=0;
 		posicionHelp.y=0;
 		help.transform.position=posicionHelp;
+		((helpMenu)help.GetComponent(typeof(helpMenu))).recordarEstado();
 		Time.timeScale=0;
 		((sceneScheduler)GameObject.Find("sceneScheduler").GetComponent( typeof(sceneScheduler) )).comenzar=false;
 	}
