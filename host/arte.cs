@@ -219,7 +219,7 @@ namespace RunCriki
 			prefab("cielo", () => conScripts("cielo", "Untagged", typeof(nubePlataformaScheduler)));
 			prefab("semilla", () => { GameObject g = objeto("semilla"); caja(g, 40, 40); return g; });
 			prefab("animacionPlanta", () => { GameObject g = objeto("animacionPlanta"); animador(g, libreriaObjetos); return g; });
-			prefab("rayo", () => conScripts("rayo", "Untagged", typeof(rayoeffect)));
+			prefab("rayo", () => { GameObject g = conScripts("rayo", "Untagged", typeof(rayoeffect)); g.GetComponent<rayoeffect>().irse = true; return g; });
 			prefab("popHelpDobleJumo", () => conScripts("popHelpDobleJumo", "Untagged", typeof(popUpEffect)));
 			prefab("compraExitosa", () => conScripts("compraExitosa", "Untagged", typeof(popUp)));
 			prefab("procesingPurchase", () => conScripts("procesingPurchase", "Untagged", typeof(procesingPurchase)));

@@ -258,6 +258,7 @@ namespace RunCriki
 		static void historieta(bool final)
 		{
 			servicios();
+			objeto("tk2dCamera", null, 0, 0, -10).AddComponent<Camera>();
 			GameObject g = objeto("comic");
 			comic c = g.AddComponent<comic>();
 			c.finalHistorieta = final;

@@ -29,6 +29,7 @@ namespace RunCriki.Tests
 			Assert.NotNull(GameObject.Find("rayo(Clone)"));
 			Assert.Equal("angelito", grillo.miAnimationTorso.Library.name);
 			esperar(2);
+			Assert.Null(GameObject.Find("rayo(Clone)"));
 			Assert.True(Engine.FindAny("cortina").active);
 			esperar(1.5f);
 			Assert.NotNull(GameObject.Find("cielo(Clone)"));

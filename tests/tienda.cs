@@ -32,6 +32,7 @@ namespace RunCriki.Tests
 		[InlineData("PROMOK3", true, "3x")]
 		[InlineData("AGOTADOK3", true, "")]
 		[InlineData("NOEXISTEK2", true, "")]
+		[InlineData("promok3", true, "")]
 		[InlineData("PROMOK3", false, "")]
 		public void elCuponValidoDaSusVidasYElDesconocidoGastadoOSinRespuestaBorraElCampo(string codigo, bool servidor, string vidas)
 		{

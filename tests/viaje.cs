@@ -89,6 +89,7 @@ namespace RunCriki.Tests
 			Assert.Equal(historieta == "comicFinal", PlayerPrefs.HasKey("desdeHome"));
 
 			abrir(historieta);
+			Assert.Equal("> tapped comic2", programa.ejecutar("tap comic2"));
 			programa.ejecutar("send comic onSkip");
 			esperar(0.1f);
 			Assert.Equal(siguiente, Application.loadedLevelName);

@@ -51,7 +51,7 @@ namespace servidorCriki
 
 		static Dictionary<string, int> leerCodigos()
 		{
-			Dictionary<string, int> d = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+			Dictionary<string, int> d = new Dictionary<string, int>();
 			string ruta = Path.Combine(AppContext.BaseDirectory, "codigos.txt");
 			if (!File.Exists(ruta)) return d;
 			foreach (string linea in File.ReadAllLines(ruta))
