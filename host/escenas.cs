@@ -39,11 +39,18 @@ namespace RunCriki
 			persistente("admob", typeof(AdMobController));
 		}
 
+		// the tk2d camera that every scene has, which the start's tap aims through
+		static GameObject camaraTk2d()
+		{
+			GameObject camara = objeto("tk2dCamera", null, 0, 0, -10);
+			camara.AddComponent<Camera>();
+			return camara;
+		}
+
 		static void juego()
 		{
 			servicios();
-			GameObject camara = objeto("tk2dCamera", null, 0, 0, -10);
-			camara.AddComponent<Camera>();
+			GameObject camara = camaraTk2d();
 			con<Camera>("tk2dCameraFijaFrontal");
 			con<Camera>("cameraEfects");
 			GameObject fondo = objeto("tk2dCameraBackGround");
@@ -222,7 +229,7 @@ namespace RunCriki
 		static void ranking()
 		{
 			servicios();
-			objeto("tk2dCamera", null, 0, 0, -10).AddComponent<Camera>();
+			camaraTk2d();
 			GameObject escena = objeto("rankingScheduler");
 			escena.AddComponent<AudioSource>();
 			rankingScheduler r = escena.AddComponent<rankingScheduler>();
@@ -258,7 +265,7 @@ namespace RunCriki
 		static void historieta(bool final)
 		{
 			servicios();
-			objeto("tk2dCamera", null, 0, 0, -10).AddComponent<Camera>();
+			camaraTk2d();
 			GameObject g = objeto("comic");
 			comic c = g.AddComponent<comic>();
 			c.finalHistorieta = final;
