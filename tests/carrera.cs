@@ -64,6 +64,31 @@ namespace RunCriki.Tests
 		}
 
 		[Fact]
+		public void sinMiniGrilloNiBajonLasPlataformasGuardanSuNumeroYLaCaidaEncuentraLaSiguiente()
+		{
+			correr();
+			esperar(4);
+			plataformas.comenzar = false;
+			typeof(plataformaScheduler).GetField("contPlataforma", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.SetValue(plataformas, 50);
+			GameObject conMiniGrillo = plataformaDelante("plataforma2HOLANDA", "plataforma2HOLANDASimpledobleSalto__49", 300);
+			GameObject mini = (GameObject)Object.Instantiate(Resources.Load("miniGrillo"));
+			mini.name = "miniGrillo";
+			mini.transform.parent = conMiniGrillo.transform;
+			GameObject siguiente = plataformaDelante("plataforma1HOLANDA", "plataforma1HOLANDASimple__50", 600);
+			GameObject bajon = plataformaDelante("plataformaBananaHOLANDA", "plataformaBananaHOLANDABajon__51", 900);
+
+			plataformas.eliminarMiniGrilloAnterior();
+			plataformas.huboCreacionPremioMethod(variableGlobal.PREMIO_HONGO);
+			plataformas.establecerProximaPlataformaCaidaNube(conMiniGrillo);
+			Assert.True(siguiente.GetComponent<plataforma>().cambioSize);
+			GameObject despues = plataformaDelante("plataforma1HOLANDA", "plataforma1HOLANDASimple__52", 1200);
+			grillo.plataformaActualCriki = bajon;
+			grillo.hachis12();
+			Assert.Same(despues, plataformas.plataformaActual);
+		}
+
+		[Fact]
 		public void lasPlataformasQueQuedanDetrasDeLaCamaraSeRetiran()
 		{
 			correr();

@@ -57,6 +57,15 @@ namespace RunCriki.Tests
 			}
 		}
 
+		// A platform of that prefab and name, that far ahead of the cricket.
+		public static GameObject plataformaDelante(string prefab, string nombre, float distancia)
+		{
+			GameObject p = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab));
+			p.name = nombre;
+			p.transform.position = grillo.transform.position + new Vector3(distancia, -300, 0);
+			return p;
+		}
+
 		// The game's server stand-in on loopback, and the setting that points the game's requests at it.
 		static System.Net.HttpListener servidor;
 

@@ -113,6 +113,20 @@ namespace RunCriki.Tests
 		}
 
 		[Fact]
+		public void alDoceDelHachisQuedaLaTerceraPlataformaQueSigueAunqueSuNumeroTengaUnaCifra()
+		{
+			correr();
+			plataformas.comenzar = false;
+			GameObject[] siguientes = new GameObject[5];
+			for (int i = 0; i < 5; i++)
+				siguientes[i] = plataformaDelante("plataforma2HOLANDA", "plataforma2HOLANDASimple__" + (i + 1), 300 * (i + 1));
+			grillo.plataformaActualCriki = siguientes[0];
+			grillo.hachis12();
+			Assert.Same(siguientes[3], plataformas.plataformaActual);
+			Assert.False(siguientes[4].active);
+		}
+
+		[Fact]
 		public void elBajonFrenaCongelaElTableroYTerminaTrecePlataformasDespues()
 		{
 			correr();
@@ -152,6 +166,22 @@ namespace RunCriki.Tests
 			Assert.Equal("correTomaMateAguaCaliente", grillo.miAnimationTorso.CurrentClip.name);
 			Assert.Equal(variableGlobal.TERMO, grillo.estado);
 			Assert.Equal(variableGlobal.SPEED_INI, variableGlobal.VXSPEED, 3);
+		}
+
+		[Fact]
+		public void pasadoElTermoDeLaZonaElPrimerBichoColoradoEsperaCuatroSegundos()
+		{
+			correr();
+			plataformas.comenzar = false;
+			escena.metrosInt = (int)plataformas.ZONA_TERMO;
+			esperar(0.1f);
+			Assert.True(plataformas.crearTermo);
+			GameObject termo = (GameObject)Object.Instantiate(Resources.Load("termo"));
+			termo.transform.position = grillo.transform.position - new Vector3(500, 0, 0);
+			esperar(3.9f);
+			Assert.False(plataformas.crearBichoColorado);
+			esperar(0.2f);
+			Assert.True(plataformas.crearBichoColorado);
 		}
 
 		[Fact]

@@ -481,6 +481,7 @@ public partial class sceneScheduler : MonoBehaviour
 			
             if (Input.GetKeyDown(KeyCode.Escape))
 			{
+				Time.timeScale = 1;
                 Application.LoadLevel("home");
 			}
         }

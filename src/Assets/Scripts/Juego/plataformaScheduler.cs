@@ -281,7 +281,7 @@ public partial class plataformaScheduler : MonoBehaviour
                                 miniGrillo.gameObject.active = false;
                                 string str3 = gobj.name.Split(new string[] { "__" }, StringSplitOptions.None)[0];
                                 str3 = volverNombreAPlatComun(str3);
-                                gobj.name = str3;
+                                gobj.name = str3 + "__" + str2;
                             }
                         }
                     }
@@ -1785,7 +1785,7 @@ public partial class plataformaScheduler : MonoBehaviour
             {
                 if (gameObj.name.Contains("Bajon"))
                 {
-                    gameObj.name = "plataformaBanana"+paisStr;
+                    gameObj.name = gameObj.name.Replace("Bajon", "");
                     this.crearPlatHamburguesa = false;
                 }
 
@@ -1952,7 +1952,7 @@ public partial class plataformaScheduler : MonoBehaviour
         GameObject[] platArr = GameObject.FindGameObjectsWithTag("plataforma");
         foreach (GameObject plat in platArr)
         {
-            if (plat.active)
+            if (plat.active && plat.name.Contains("__"))
             {
                 str2 = plat.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
                 int contPlatActual = int.Parse(str2);
@@ -2003,7 +2003,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
         foreach (GameObject gameObj in gameList)
         {
-            if (gameObj.name.Contains(str3))
+            if (gameObj.name.EndsWith("__" + str3))
                 plataforma = gameObj;
         }
 
@@ -2017,7 +2017,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
         foreach (GameObject gameObj in gameList)
         {
-            if (gameObj.name.Contains(str3))
+            if (gameObj.name.EndsWith("__" + str3))
                 plataforma = gameObj;
         }
 
@@ -2031,7 +2031,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
         foreach (GameObject gameObj in gameList)
         {
-            if (gameObj.name.Contains(str3))
+            if (gameObj.name.EndsWith("__" + str3))
                 plataforma = gameObj;
         }
 

@@ -80,7 +80,7 @@ Debug.Log("CREANDO PLATAFORMA TERMO  ");
 			
 		if(posCrikiMayorTermo)
 		 {
-			 if (unaVez){
+			 if (timerBicho < timerCreacion){
 				   unaVez =false;
 				  
 				  
