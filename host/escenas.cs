@@ -78,7 +78,7 @@ namespace RunCriki
 			c.audioSecundarioFx = con<AudioSource>("audioSecundarioFx", g);
 			c.audioTresFx = con<AudioSource>("audioTresFx", g);
 			GameObject ojo = objeto("ojoGrillo", g);
-			ojo.AddComponent<al>().myAnimator = animador(ojo, libreriaCriki);
+			ojo.AddComponent<pestaneoGrillo>().myAnimator = animador(ojo, libreriaCriki);
 
 			// the board, buttons and texts that follow the camera
 			c.boton = objeto("jumpButton");

@@ -1,12 +1,12 @@
 using UnityEngine;
 
 [System.Serializable]
-public class al : MonoBehaviour {
+public class pestaneoGrillo : MonoBehaviour {
 	public tk2dSpriteAnimator myAnimator;
 	private int random;
 	private float timer;
 	private int tipo;
-	public al(){}
+	public pestaneoGrillo(){}
 	
 	public virtual void Start () {
 	 
