@@ -60,11 +60,11 @@ public class plataforma : MonoBehaviour {
 	
 	public   new virtual void reActivar() {
 		transform.localScale = new Vector3(1, transform.localScale.y, transform.localScale.z);
-		if(((tk2dSprite)(tk2dSprite)this.GetComponent(typeof(tk2dSprite))) !=null)
-			if(((tk2dSprite)(tk2dSprite)this.GetComponent(typeof(tk2dSprite))).color != colores || ((tk2dSprite)(tk2dSprite)this.GetComponent(typeof(tk2dSprite))).renderer.material.shader != shaderNormal)
+		if(this.GetComponent(typeof(tk2dSprite)) !=null)
+			if(((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).color != colores || ((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).renderer.material.shader != shaderNormal)
 			{
-				((tk2dSprite)(tk2dSprite)this.GetComponent(typeof(tk2dSprite))).color = colores;
-				((tk2dSprite)(tk2dSprite)this.GetComponent(typeof(tk2dSprite))).renderer.material.shader = shaderNormal;
+				((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).color = colores;
+				((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).renderer.material.shader = shaderNormal;
 				return;
 			}
 		if(name.Contains("Descanso")){

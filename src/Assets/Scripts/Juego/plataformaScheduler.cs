@@ -304,7 +304,7 @@ public partial class plataformaScheduler : MonoBehaviour
         {
             if (child.name.Contains("plataforma"))
             {
-                ((tk2dSprite)((Component)child).GetComponent(typeof(tk2dSprite))).SetSprite(sprite);
+                ((tk2dSprite)child.GetComponent(typeof(tk2dSprite))).SetSprite(sprite);
             }
         }
     }
@@ -315,7 +315,7 @@ public partial class plataformaScheduler : MonoBehaviour
         {
             if (Time.time - timer > variableGlobal.TIME_CREACION_PLAT)
             {
-                if (((GameObject)plataformaActual).transform.position.x < tkCamera.transform.position.x + 240)
+                if (plataformaActual.transform.position.x < tkCamera.transform.position.x + 240)
                 {
                     timer = Time.time;
                     contPlataforma++;
@@ -338,7 +338,7 @@ public partial class plataformaScheduler : MonoBehaviour
                     {
                         comenzar = false;
                         crearPlataformaFinal = false;
-                        crearPlataformaNueva(1, posXFin + despYPlatDescanso() + deltaDespMethod(), ((GameObject)plataformaActual).transform.position.y + sizeY/2 + 70, "Final");
+                        crearPlataformaNueva(1, posXFin + despYPlatDescanso() + deltaDespMethod(), plataformaActual.transform.position.y + sizeY/2 + 70, "Final");
                         GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("canteroFinal"));
                         obj.transform.position = new Vector3(obj.transform.position.x, plataformaNueva.transform.position.y + 157, obj.transform.position.z);
                         obj.transform.position = new Vector3(plataformaNueva.transform.position.x - 10, obj.transform.position.y, obj.transform.position.z);
@@ -351,7 +351,7 @@ public partial class plataformaScheduler : MonoBehaviour
                             
                             proxPlataformaX = posXFin + 315 + variableGlobal.DELTA_SALTO - 85;
 
-                            crearPlataformaNueva(2, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "");
+                            crearPlataformaNueva(2, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "");
                             eliminarMiniGrilloAnterior();
                             GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("hamburguesa"));
                             obj.transform.position = new Vector3(plataformaNueva.transform.position.x - 40, obj.transform.position.y, obj.transform.position.z);
@@ -381,7 +381,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
                             UnityEngine.Debug.Log("TRATANDO DE CREAR HACHIS...LO CREA");
                             proxPlataformaX = posXFin + 210 + variableGlobal.DELTA_SALTO / 2;
-                            crearPlataformaNueva(0, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "");
+                            crearPlataformaNueva(0, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "");
                             eliminarMiniGrilloAnterior();
                             hachis.active = true;
                             hachis.transform.position = new Vector3(plataformaNueva.transform.position.x - 190, hachis.transform.position.y, hachis.transform.position.z);
@@ -417,7 +417,7 @@ public partial class plataformaScheduler : MonoBehaviour
                                 str = "RocaGigante";
 
                             UnityEngine.Debug.Log("Creando zona" + tipoZona);
-                            crearPlataformaNueva(1, posXFin + despYPlatDescanso()+deltaDespMethod(), ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, str);
+                            crearPlataformaNueva(1, posXFin + despYPlatDescanso()+deltaDespMethod(), plataformaActual.transform.position.y + this.sizeY / 2 + 70, str);
                             eliminarMiniGrilloAnterior();
 
                             if (esZonaFija)
@@ -483,7 +483,7 @@ public partial class plataformaScheduler : MonoBehaviour
                             crearZonaPolicia = false;
                             dibujarPoliciaReventado = true;
                             dibujarCaballoReventado = true;
-                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "Policia");
+                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), plataformaActual.transform.position.y + this.sizeY / 2 + 70, "Policia");
                             eliminarMiniGrilloAnterior();
                             tipoPlat = "huboDescanso";
                         }
@@ -492,7 +492,7 @@ public partial class plataformaScheduler : MonoBehaviour
                         {
                             crearZonaVespa = false;
                             dibujarVespaReventada = true;
-                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "Vespa");
+                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), plataformaActual.transform.position.y + this.sizeY / 2 + 70, "Vespa");
                             eliminarMiniGrilloAnterior();
                             tipoPlat = "huboDescanso";
                             crearBanana = false;
@@ -503,7 +503,7 @@ public partial class plataformaScheduler : MonoBehaviour
                         {
                             crearZonaBotella = false;
                             dibujarCaballoReventado = true;
-                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "Botella");
+                            crearPlataformaNueva(1, posXFin + despYPlatDescanso(), plataformaActual.transform.position.y + this.sizeY / 2 + 70, "Botella");
                             eliminarMiniGrilloAnterior();
                             tipoPlat = "huboDescanso";
                             crearBanana = false;
@@ -520,7 +520,7 @@ public partial class plataformaScheduler : MonoBehaviour
                             proxPlataformaX = posXFin + 315 + variableGlobal.DELTA_SALTO - 85+deltaDespMethod();
 
 
-                            crearPlataformaNueva(2, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "");
+                            crearPlataformaNueva(2, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "");
                             eliminarMiniGrilloAnterior();
                             objTermo.transform.position = new Vector3(plataformaNueva.transform.position.x - 40, objTermo.transform.position.y, objTermo.transform.position.z);
                             objTermo.transform.position = new Vector3(objTermo.transform.position.x, plataformaNueva.transform.position.y + 220, objTermo.transform.position.z);
@@ -537,7 +537,7 @@ public partial class plataformaScheduler : MonoBehaviour
                             sceneSchedulerJS.habilitarTexto("bajon");
                             proxPlataformaX = posXFin + 210 + variableGlobal.DELTA_SALTO - 85+deltaDespMethod();
 
-                            crearPlataformaNueva(0, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "Bajon");
+                            crearPlataformaNueva(0, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "Bajon");
                             eliminarMiniGrilloAnterior();
                             crearPlatHamburguesa = true;
                             cantPlatHamb = 0;                           
@@ -551,7 +551,7 @@ public partial class plataformaScheduler : MonoBehaviour
                             randomBanana();
                             proxPlataformaX = posXFin + 210 + variableGlobal.DELTA_SALTO - 85 + deltaDespMethod();
 
-                            crearPlataformaNueva(0, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "");
+                            crearPlataformaNueva(0, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "");
                             eliminarMiniGrilloAnterior();
                             GameObject banana1 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("banana"));
                             banana1.transform.position = new Vector3(plataformaNueva.transform.position.x - 50, banana1.transform.position.y, banana1.transform.position.z);
@@ -570,7 +570,7 @@ public partial class plataformaScheduler : MonoBehaviour
                         {
                             proxPlataformaX = posXFin + 210 + variableGlobal.DELTA_SALTO - 85;
 
-                            crearPlataformaNueva(0, proxPlataformaX, ((GameObject)plataformaActual).transform.position.y + this.sizeY / 2 + 70, "");
+                            crearPlataformaNueva(0, proxPlataformaX, plataformaActual.transform.position.y + this.sizeY / 2 + 70, "");
                             eliminarMiniGrilloAnterior();
                             instanciarCartel("zona_maricas", 0, 10);
                             this.tipoPlat = "huboBanana";
@@ -602,37 +602,37 @@ public partial class plataformaScheduler : MonoBehaviour
 
                             if (saltoDoble)
                             {
-                                proxPlataformaX = posXFin + variableGlobal.DELTA_SALTO + 50 + hallarSizeXPlataforma((string)plataformaNueva.name) / 2;
+                                proxPlataformaX = posXFin + variableGlobal.DELTA_SALTO + 50 + hallarSizeXPlataforma(plataformaNueva.name) / 2;
                                 saltoDoble = false;
                             }
                             else
                             {
                                 if ((crearExtraLife || crearHongo || crearBrownie || crearJuca) && !huboCreacionPremio)//para que la mariquita no interfiera en la creacion de premios
-                                    proxPlataformaX = posXIni + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma((string)plataformaNueva.name) / 2;
+                                    proxPlataformaX = posXIni + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2;
                                         
                                 else if (!mariquitaCreada)
                                 {
-                                    proxPlataformaX = UnityEngine.Random.Range(posXIni + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma((string)plataformaNueva.name) / 2, posXMedia + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma((string)plataformaNueva.name) / 2);
+                                    proxPlataformaX = UnityEngine.Random.Range(posXIni + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2, posXMedia + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2);
                                 }
                                 else if (mariquitaCreada && randomPosPorMariquita == 0)
                                 {
                                     float z = this.posXIni + 30;
-                                    proxPlataformaX = z + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma((string)plataformaNueva.name) / 2;
+                                    proxPlataformaX = z + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2;
                                 }
 
                                 else
                                 {
-                                    proxPlataformaX = posXFin + variableGlobal.DESP_MARIQUITA + hallarSizeXPlataforma((string)plataformaNueva.name) / 2 - 30;
+                                    proxPlataformaX = posXFin + variableGlobal.DESP_MARIQUITA + hallarSizeXPlataforma(plataformaNueva.name) / 2 - 30;
                                 }
                             }
                             mariquitaCreada = false;
                          
-                            deltaX = proxPlataformaX - (posXIni + hallarSizeXPlataforma((string)plataformaNueva.name)/2);
+                            deltaX = proxPlataformaX - (posXIni + hallarSizeXPlataforma(plataformaNueva.name)/2);
                             deltaY = Mathf.Sqrt(3) / 3 * deltaX;
 
                             if (tipoPlat == "huboGigante")
                             {
-                                proxPlataformaX = posXFin + hallarSizeXPlataforma((string)plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 + deltaDespMethod();
+                                proxPlataformaX = posXFin + hallarSizeXPlataforma(plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 + deltaDespMethod();
                                    
                                 deltaY = -150;
                                 tipoPlat = "";
@@ -640,7 +640,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
                             if (tipoPlat == "huboDescanso")
                             {
-                                proxPlataformaX = posXFin + hallarSizeXPlataforma((string)plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 + deltaDespMethod();
+                                proxPlataformaX = posXFin + hallarSizeXPlataforma(plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 + deltaDespMethod();
 
                                 deltaY = -150;
                                 tipoPlat = "";
@@ -650,7 +650,7 @@ public partial class plataformaScheduler : MonoBehaviour
                                 posXIni = (int)(plataformaActual.transform.position.x + 100);
                                 posXFin = (int)(plataformaActual.transform.position.x + 193);
 
-                                proxPlataformaX = posXFin + hallarSizeXPlataforma((string)plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 +deltaDespMethod();
+                                proxPlataformaX = posXFin + hallarSizeXPlataforma(plataformaNueva.name) / 2 + variableGlobal.DELTA_SALTO - 85 +deltaDespMethod();
                                 deltaY = -150;
                                 tipoPlat = "";
                             }
@@ -729,7 +729,7 @@ public partial class plataformaScheduler : MonoBehaviour
                                 }
 
                                 bichoObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("bichoColorado"));
-                                bichoObj.transform.position = new Vector3(plataformaNueva.transform.position.x + hallarSizeXPlataforma((string)plataformaNueva.name) / 2, bichoObj.transform.position.y, bichoObj.transform.position.z);
+                                bichoObj.transform.position = new Vector3(plataformaNueva.transform.position.x + hallarSizeXPlataforma(plataformaNueva.name) / 2, bichoObj.transform.position.y, bichoObj.transform.position.z);
                                 bichoObj.transform.position = new Vector3(bichoObj.transform.position.x, plataformaNueva.transform.position.y + plataformaNueva.renderer.bounds.size.y/2 - 40, bichoObj.transform.position.z);
 
                                 GameObject sillaReventadaOBJ =  (GameObject)UnityEngine.Object.Instantiate(Resources.Load("bichoColoradoPlataforma"+paisStr));
@@ -1518,22 +1518,22 @@ public partial class plataformaScheduler : MonoBehaviour
 
     public virtual void hallarSizeYPlataforma()
     {
-        if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaGigante"))
+        if (plataformaActual.name.Contains("plataformaGigante"))
             sizeY = 0;
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaBanana"))
+        else if (plataformaActual.name.Contains("plataformaBanana"))
             this.sizeY = 0;
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaDescanso"))
+        else if (plataformaActual.name.Contains("plataformaDescanso"))
             this.sizeY = 0;
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("1"))
+        else if (plataformaActual.name.Contains("1"))
             this.sizeY = (int)plataformaActual.renderer.bounds.size.y;
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("2"))
+        else if (plataformaActual.name.Contains("2"))
             this.sizeY = (int)plataformaActual.renderer.bounds.size.y;
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("3"))
+        else if (plataformaActual.name.Contains("3"))
             this.sizeY = (int)plataformaActual.renderer.bounds.size.y;
      
     }
@@ -1582,21 +1582,21 @@ public partial class plataformaScheduler : MonoBehaviour
         int s5 = 56;
         int s6 = 35; 
         
-        if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaGigante"))
+        if (plataformaActual.name.Contains("plataformaGigante"))
             this.sizeX = s1;
 
         else
-          if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaBanana"))
+          if (plataformaActual.name.Contains("plataformaBanana"))
             this.sizeX = s2;
 
         else
-            if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaDescanso"))
+            if (plataformaActual.name.Contains("plataformaDescanso"))
                 this.sizeX = s3;
 
 
         else
         {
-            string str3 = ((UnityEngine.Object)plataformaActual).name.Split(new string[] { "__" }, StringSplitOptions.None)[0];
+            string str3 = plataformaActual.name.Split(new string[] { "__" }, StringSplitOptions.None)[0];
             if (str3.Contains("1"))
                 this.sizeX = s4;
 
@@ -1768,7 +1768,7 @@ public partial class plataformaScheduler : MonoBehaviour
             if (randomNum == 0)
             {
                 GameObject objMariquita = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("mariquita"));
-                objMariquita.transform.position = new Vector3(plataformaNueva.transform.position.x + hallarSizeXPlataforma((string)plataformaNueva.name) / 2 - 4.5f, objMariquita.transform.position.y, objMariquita.transform.position.z);
+                objMariquita.transform.position = new Vector3(plataformaNueva.transform.position.x + hallarSizeXPlataforma(plataformaNueva.name) / 2 - 4.5f, objMariquita.transform.position.y, objMariquita.transform.position.z);
                 objMariquita.transform.position = new Vector3(objMariquita.transform.position.x, plataformaNueva.transform.position.y + this.plataformaNueva.renderer.bounds.size.y / 2, objMariquita.transform.position.z);
                 objMariquita.transform.parent = plataformaNueva.transform;
                 mariquitaCreada = true;
@@ -1965,12 +1965,12 @@ public partial class plataformaScheduler : MonoBehaviour
     public virtual void resolverMariquitaOCambioPlat(GameObject plataformaActual, GameObject plataformaSiguiente)//Fijarse si hay que destruir la mariquita
     {
         Transform mariquita = plataformaActual.transform.Find("mariquita(Clone)");
-        float finPlatActual = plataformaActual.transform.position.x + hallarSizeXPlataforma((string)plataformaActual.name) / 2;
+        float finPlatActual = plataformaActual.transform.position.x + hallarSizeXPlataforma(plataformaActual.name) / 2;
         float curPlatSigPos = plataformaSiguiente.transform.position.x;
         if (mariquita != null)
         {
             UnityEngine.Debug.Log("hay mariquita");
-            if (!(curPlatSigPos+10 >= (finPlatActual + variableGlobal.DESP_MARIQUITA + hallarSizeXPlataforma((string)plataformaSiguiente.name) / 2 - 30)))//30 es para que el objProta quede en el ppio de la siguiente plataforma
+            if (!(curPlatSigPos+10 >= (finPlatActual + variableGlobal.DESP_MARIQUITA + hallarSizeXPlataforma(plataformaSiguiente.name) / 2 - 30)))//30 es para que el objProta quede en el ppio de la siguiente plataforma
             {
                 UnityEngine.Debug.Log("detruyo mariquita");
                 UnityEngine.Object.Destroy(mariquita.gameObject);
@@ -2044,7 +2044,7 @@ public partial class plataformaScheduler : MonoBehaviour
     
             eliminarPlatAux(plataforma);
 
-            if (((UnityEngine.Object)plataformaActualCriki).name.Contains("Descanso"))
+            if (plataformaActualCriki.name.Contains("Descanso"))
             {
                 eliminarObjetos(plataformaActual.transform.position.x - this.sizeX / 2);
             }
@@ -2243,16 +2243,16 @@ public partial class plataformaScheduler : MonoBehaviour
             if (!(posIni >= finIni))
             {
                 string caracol= "caracol";
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Coco"))
+                if (plataformaParent.name.Contains("Coco"))
                     caracol = "cocoMovible";
 
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Queso"))
+                if (plataformaParent.name.Contains("Queso"))
                     caracol = "quesoMovible";
 
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Mata"))
+                if (plataformaParent.name.Contains("Mata"))
                     caracol = "mataMovible";
 
-                caracolOBJ = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(caracol));
+                caracolOBJ = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(caracol));
                 ((global::caracol)caracolOBJ.GetComponent(typeof(global::caracol))).setearYPlataforma(posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 98);
                 caracolOBJ.transform.position = new Vector3(posIni, caracolOBJ.transform.position.y, caracolOBJ.transform.position.z);
                 caracolOBJ.transform.position = new Vector3(caracolOBJ.transform.position.x, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 58, caracolOBJ.transform.position.z);
@@ -2323,21 +2323,21 @@ public partial class plataformaScheduler : MonoBehaviour
             if (!(posIni >= finIni))
             {
                 string caracol = "rocaGigante";
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Colorado"))
+                if (plataformaParent.name.Contains("Colorado"))
                     caracol += "Colorado";
 
-                else if (((UnityEngine.Object)plataformaParent).name.Contains("Holanda"))
+                else if (plataformaParent.name.Contains("Holanda"))
                     caracol = "quesoGiganteHolanda";
 
-                rocaObj = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(caracol));
+                rocaObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(caracol));
                 rocaObj.transform.position = new Vector3(posIni, rocaObj.transform.position.y, rocaObj.transform.position.z);
                 rocaObj.transform.position = new Vector3(rocaObj.transform.position.x, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL + 3, rocaObj.transform.position.z);
                 rocaObj.transform.parent = plataformaParent.transform;
 
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Colorado"))
+                if (plataformaParent.name.Contains("Colorado"))
                     rocaObj.transform.position = new Vector3(rocaObj.transform.position.x, rocaObj.transform.position.y - 18, rocaObj.transform.position.z);
 
-                if (((UnityEngine.Object)plataformaParent).name.Contains("Colorado"))
+                if (plataformaParent.name.Contains("Colorado"))
                     ((global::caracol)rocaObj.transform.Find("rocaGiganteSprite").GetComponent(typeof(global::caracol))).setearYPlataforma(posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 72);
                 
             }
@@ -2397,19 +2397,19 @@ public partial class plataformaScheduler : MonoBehaviour
                     cantidad = 1;
 
                 string obstaculo = obtenerObstaculo(); //piedra, roca, tronco, coco, cactus, fuego, coco, rolo
-                obstaculoOBJ = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(obstaculo + cantidad));
+                obstaculoOBJ = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(obstaculo + cantidad));
                 obstaculoOBJ.transform.position = new Vector3(posIni, obstaculoOBJ.transform.position.y, obstaculoOBJ.transform.position.z);
                 float deltaY = platPosY + obtenerPosicionDeltaObstaculo(obstaculo + cantidad);
                 obstaculoOBJ.transform.position = new Vector3(obstaculoOBJ.transform.position.x, deltaY, obstaculoOBJ.transform.position.z);
                 int rndFlip = UnityEngine.Random.Range(0, 2);
-                if (rndFlip == 0 && !((UnityEngine.Object)obstaculoOBJ).name.Contains("cactus3")
-                    && !((UnityEngine.Object)obstaculoOBJ).name.Contains("roca4")
-                    && !((UnityEngine.Object)obstaculoOBJ).name.Contains("piedra_colorado3")
-                    && !((UnityEngine.Object)obstaculoOBJ).name.Contains("piedra_jamaica3")
-                    && !((UnityEngine.Object)obstaculoOBJ).name.Contains("coco3")
-                    && !((UnityEngine.Object)obstaculoOBJ).name.Contains("rolo3")
-                    && ((tk2dSprite)obstaculoOBJ.GetComponent(typeof(tk2dSprite))) != null)
-                    ((tk2dBaseSprite)(tk2dSprite)obstaculoOBJ.GetComponent(typeof(tk2dSprite))).FlipX = true;
+                if (rndFlip == 0 && !obstaculoOBJ.name.Contains("cactus3")
+                    && !obstaculoOBJ.name.Contains("roca4")
+                    && !obstaculoOBJ.name.Contains("piedra_colorado3")
+                    && !obstaculoOBJ.name.Contains("piedra_jamaica3")
+                    && !obstaculoOBJ.name.Contains("coco3")
+                    && !obstaculoOBJ.name.Contains("rolo3")
+                    && obstaculoOBJ.GetComponent(typeof(tk2dSprite)) != null)
+                    ((tk2dSprite)obstaculoOBJ.GetComponent(typeof(tk2dSprite))).FlipX = true;
                 obstaculoOBJ.transform.parent = plataformaNueva.transform;
 
             }
@@ -2530,10 +2530,10 @@ public partial class plataformaScheduler : MonoBehaviour
 
     }
 
-    public virtual void crearCannabisZona(float posIni, float posFin, object posY)
+    public virtual void crearCannabisZona(float posIni, float posFin, float posY)
     {
         float posCannabis = UnityEngine.Random.Range(posIni, posFin);
-        obtenerCannabis(posCannabis, System.Convert.ToSingle(posY));
+        obtenerCannabis(posCannabis, posY);
         timerCannabis = Time.time;
     }
 
@@ -2545,7 +2545,7 @@ public partial class plataformaScheduler : MonoBehaviour
             brownie.active = true;
             brownie.transform.position = new Vector3(plataforma.transform.position.x + pos, brownie.transform.position.y, brownie.transform.position.z);
             brownie.transform.position = new Vector3(brownie.transform.position.x, plataforma.transform.position.y + 30, brownie.transform.position.z);
-            GameObject auraObj = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("poderPremioAura"));
+            GameObject auraObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("poderPremioAura"));
             auraObj.transform.position = new Vector3(brownie.transform.position.x, auraObj.transform.position.y, auraObj.transform.position.z);
             auraObj.transform.position = new Vector3(auraObj.transform.position.x, brownie.transform.position.y, auraObj.transform.position.z);
             auraObj.transform.parent = brownie.transform;

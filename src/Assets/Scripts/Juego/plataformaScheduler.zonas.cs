@@ -27,15 +27,15 @@ public partial class plataformaScheduler
         UnityEngine.Debug.Log("asignand plat en eliminar y cambiar plat 3 mas");
         this.plataformaActual = plataforma;
 
-        if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaGigante"))
+        if (plataformaActual.name.Contains("plataformaGigante"))
             this.tipoPlat = "huboGigante";
 
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaBanana"))
+        else if (plataformaActual.name.Contains("plataformaBanana"))
             this.tipoPlat = "huboBanana";
 
 
-        else if (((UnityEngine.Object)plataformaActual).name.Contains("plataformaDescanso"))
+        else if (plataformaActual.name.Contains("plataformaDescanso"))
             this.tipoPlat = "huboDescanso";
 
 

@@ -97,10 +97,10 @@ public class rankingScheduler : MonoBehaviour
 			if (Physics.Raycast(ray, out hit, 100))
 			{
 				
-				String t = ((GameObject) hit.transform.gameObject).name;
+				String t = hit.transform.gameObject.name;
 				Debug.Log(("hittt " + t));
 				
-				if (((GameObject) hit.transform.gameObject) != null)
+				if (hit.transform.gameObject != null)
 				{
 					
 					if (t.Contains("countrySelector"))

@@ -16,7 +16,7 @@ public class test : MonoBehaviour
 	{
 		
 		
-		transform.position = new Vector3((float)(	transform.position.x +1),(float)(	transform.position.y),(float)(	transform.position.z));
+		transform.position = new Vector3(transform.position.x +1, transform.position.y, transform.position.z);
 		
 		
 	}
