@@ -30,7 +30,7 @@ public class plataforma : MonoBehaviour {
 		inicializarValores();
 	}
 	
-	public  new virtual void inicializarValores() {
+	public  virtual void inicializarValores() {
 		timer = Time.time;
 		tkCamera = GameObject.Find("tk2dCamera");
 		sizeOriginal = transform.localScale.x;
@@ -58,7 +58,7 @@ public class plataforma : MonoBehaviour {
 		}
 	}
 	
-	public   new virtual void reActivar() {
+	public   virtual void reActivar() {
 		transform.localScale = new Vector3(1, transform.localScale.y, transform.localScale.z);
 		if(this.GetComponent(typeof(tk2dSprite)) !=null)
 			if(((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).color != colores || ((tk2dSprite)this.GetComponent(typeof(tk2dSprite))).renderer.material.shader != shaderNormal)
@@ -84,7 +84,7 @@ public class plataforma : MonoBehaviour {
 		}
 	}
 	
-	public   new virtual void desactivar() {
+	public   virtual void desactivar() {
 		if(!esCielo){
 			effectoHongo = false;
 			foreach(Transform child in transform){
@@ -103,7 +103,7 @@ public class plataforma : MonoBehaviour {
 		}
 	}
 	
-	public   new virtual void resolverEffectoHongo() {
+	public   virtual void resolverEffectoHongo() {
 		if(transform.localScale.x < sizeOriginal+0.7f && !decrementar){
 			transform.localScale = new Vector3(transform.localScale.x+0.015f*Time.deltaTime*VELOCIDADCTTE, transform.localScale.y, transform.localScale.z);
 		}
@@ -118,7 +118,7 @@ public class plataforma : MonoBehaviour {
 		}
 	}
 	
-	public   new virtual void restaurarPlataforma() {
+	public   virtual void restaurarPlataforma() {
 		if( transform.localScale.x>sizeOriginal){
 			transform.localScale = new Vector3(transform.localScale.x-0.015f*Time.deltaTime*VELOCIDADCTTE, transform.localScale.y, transform.localScale.z);
 			

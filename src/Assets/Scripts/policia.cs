@@ -133,7 +133,7 @@ public class policia : MonoBehaviour
 	}
 	
 	
-	public new void  setearValores(float posX, float posY, int index)
+	public void  setearValores(float posX, float posY, int index)
 	{
 		transform.position = new Vector3(transform.position.x, posY, transform.position.z);
 		
@@ -145,7 +145,7 @@ public class policia : MonoBehaviour
 	}
 	
 	
-	public new void  setearPosReventado(float posX, float posY)
+	public void  setearPosReventado(float posX, float posY)
 	{
 		posReventadoX = posX;
 		
@@ -153,7 +153,7 @@ public class policia : MonoBehaviour
 	}
 	
 	
-	public new IEnumerator instanciarBichoRoto()
+	public IEnumerator instanciarBichoRoto()
 	{
 		GameObject bicho = (GameObject) Instantiate(Resources.Load("bichoReventado3"));
 		

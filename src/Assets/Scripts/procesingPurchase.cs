@@ -17,7 +17,7 @@ public class procesingPurchase : MonoBehaviour
 
     }
 
-    public new void tryAgain()
+    public void tryAgain()
     {
         shopScheduler shopSchedulerJS = (shopScheduler)GameObject.Find("shop(Clone)").GetComponent(typeof(shopScheduler));
 		

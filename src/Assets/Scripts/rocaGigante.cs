@@ -38,7 +38,7 @@ public class rocaGigante : MonoBehaviour
 	}
 	
 	
-	public new void  setearVelocidad(int tipo)
+	public void  setearVelocidad(int tipo)
 	{
 		if (tipo == 0)
 			VEL_CTTE = 130;

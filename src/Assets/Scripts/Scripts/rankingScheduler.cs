@@ -86,7 +86,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new void  detectarBoton()
+	public void  detectarBoton()
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
@@ -144,7 +144,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new IEnumerator guardarEnServidorAprobado()
+	public IEnumerator guardarEnServidorAprobado()
 	{
 		
 
@@ -169,7 +169,7 @@ public class rankingScheduler : MonoBehaviour
 
 	}
 
-	public new void onShareRanking()
+	public void onShareRanking()
 	{
 		if (PlayerPrefs.HasKey("miNombre"))
 		{
@@ -182,7 +182,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 
 	
-	public new void guardarEnServidor()
+	public void guardarEnServidor()
 	{
 		if (noExisteEnRanking() && guardeEnServidor == false && PlayerPrefs.GetString("miNombre").Length > 0)
 		{
@@ -193,7 +193,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new bool noExisteEnRanking()
+	public bool noExisteEnRanking()
 	{
 		String[] nombres = ((paises) GetComponent(typeof(paises))).personas;
 		
@@ -211,7 +211,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new void onBackToGame()
+	public void onBackToGame()
 	{
 		if (PlayerPrefs.GetInt("desdeHome") == 1)
 			Application.LoadLevel("home");
@@ -225,7 +225,7 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new IEnumerator shareScore()
+	public IEnumerator shareScore()
 	{
 		String textoACompartir = null;
 		float score = PlayerPrefs.GetFloat("scoreActual");
@@ -273,24 +273,24 @@ public class rankingScheduler : MonoBehaviour
 	}
 	
 	
-	public new void onShareRankingWEB()
+	public void onShareRankingWEB()
 	{
 	}
 	
 	
-	public new void onInvitarAmigos()
+	public void onInvitarAmigos()
 	{
 		StartCoroutine(onInvitarAmigosAndroid());
 	}
 	
 	
-	public new void onInvitarAmigosWeb()
+	public void onInvitarAmigosWeb()
 	{
 		Debug.Log("invitando Amigos");
 	}
 	
 	
-	public new IEnumerator onInvitarAmigosAndroid()
+	public IEnumerator onInvitarAmigosAndroid()
 	{
 		AndroidJavaClass pluginClass = new AndroidJavaClass("com.example.facebookunity.ShareOnFacebook");
 		AndroidJavaObject jo = pluginClass.CallStatic<AndroidJavaObject>("instance", APPID);
