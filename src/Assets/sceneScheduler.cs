@@ -376,7 +376,7 @@ public partial class sceneScheduler : MonoBehaviour
 				
 			}
 
-			if(audio.volume >= 0.4f)
+			if(audio.volume >= variableGlobal.VOLUME)
 				transicionSonido = false;
 			else audio.volume = audio.volume +  Time.deltaTime*0.5f;
 			
@@ -411,7 +411,7 @@ public partial class sceneScheduler : MonoBehaviour
 				resolverJuca();
 			
 			if(mostroCartel) {
-				if(Time.time - timerCartel > 10)
+				if(Time.time - timerCartel > variableGlobal.DURACION_CARTEL)
 					mostroCartel = false;
 			}
 			
@@ -492,7 +492,7 @@ public partial class sceneScheduler : MonoBehaviour
 		
 		tintinearTablero();
 		
-		if(Time.time - timerHongo > 10){
+		if(Time.time - timerHongo > variableGlobal.DURACION_HONGO){
 			
 			volverDeEfectoHongo();
 			
@@ -507,7 +507,7 @@ public partial class sceneScheduler : MonoBehaviour
 		
 		tintinearTablero();
 		
-		if(Time.time - timerJuca > 10){
+		if(Time.time - timerJuca > variableGlobal.DURACION_JUCA){
 			
 			volverDeEfectoJuca();
 			

@@ -174,12 +174,12 @@ public partial class criki : MonoBehaviour
 		if (PlayerPrefs.HasKey("extraLifes"))
 		{
 			int extra = PlayerPrefs.GetInt("extraLifes");
-			if (extra < 5)
-				extra = 5;
+			if (extra < variableGlobal.EXTRA_LIFES)
+				extra = variableGlobal.EXTRA_LIFES;
 			extraLife = extra;
 		}
 		else
-			extraLife = 5;
+			extraLife = variableGlobal.EXTRA_LIFES;
 			
 		Debug.Log("comienzo el juego con "+extraLife);
 		
@@ -630,7 +630,7 @@ public partial class criki : MonoBehaviour
 
 			if (plataformaActualCriki != null)
 			{
-				if (transform.position.x > plataformaActualCriki.transform.position.x + 1190.5f - 850)
+				if (transform.position.x > plataformaActualCriki.transform.position.x + variableGlobal.SIZEDESCANSO / 2 - 850)
 				{
 					salirZonaPolicia = true;
 					estoyEnZonaPolicia = false;
@@ -1448,7 +1448,7 @@ public partial class criki : MonoBehaviour
 					shaderSchedulerJS.desactivarBrownie();
 					unaVezGradualBrownie = false;
 				}
-				else if (Time.time - timerNube > 10) //fix bronie poque a veces el timer de 8 en 2 ocasiones no funca pero con el time si
+				else if (Time.time - timerNube > variableGlobal.DURACION_NUBE) //fix bronie poque a veces el timer de 8 en 2 ocasiones no funca pero con el time si
 				{
 					
 					encontrarPosicionEstable();
@@ -1707,7 +1707,7 @@ public partial class criki : MonoBehaviour
 			float posXVectorNube = -30;
 			if (tipo == NUBE)
 				posXVectorNube = 0;
-			vector = new Vector3(targetPlataforma.transform.position.x - 64.5f + posXVectorNube  ,targetPlataforma.transform.position.y + 
+			vector = new Vector3(targetPlataforma.transform.position.x - variableGlobal.SIZEPLAT1 / 2 + posXVectorNube  ,targetPlataforma.transform.position.y + 
 			targetPlataforma.renderer.bounds.size.y/2 +70, -1);
 			
 			plataformaSchedulerJS.establecerProximaPlataformaCaidaNube(targetPlataforma);
@@ -1723,10 +1723,9 @@ public partial class criki : MonoBehaviour
 
 		plat.GetComponent<tk2dSprite>().SetSprite(nombreSprite);
 		
-		float sizePlat = 129;
 		BoxCollider colliderPlat = plat.GetComponent<BoxCollider>();
 		Vector3 sizeCollider = colliderPlat.size;
-		sizeCollider.x = sizePlat;
+		sizeCollider.x = variableGlobal.SIZEPLAT1;
 		colliderPlat.size = sizeCollider;
 	
 		plat.GetComponent<plataforma>().cambioSize= true;
@@ -1744,10 +1743,9 @@ public partial class criki : MonoBehaviour
 		if (num.Contains("1"))
 		{
 			
-			float sizePlat = 129;
 			colliderPlat = plat.GetComponent<BoxCollider>();
 			sizeCollider = colliderPlat.size;
-			sizeCollider.x = sizePlat;
+			sizeCollider.x = variableGlobal.SIZEPLAT1;
 			colliderPlat.size = sizeCollider;
 			
 			nombre = obtenerNombreSpritePlat(paisStrActualizado,1);
@@ -1755,20 +1753,18 @@ public partial class criki : MonoBehaviour
 		}
 		else if (num.Contains("2"))
 		{
-			float sizePlat2 = 56;
 			colliderPlat = plat.GetComponent<BoxCollider>();
 			sizeCollider = colliderPlat.size;
-			sizeCollider.x = sizePlat2;
+			sizeCollider.x = variableGlobal.SIZEPLAT2;
 			colliderPlat.size = sizeCollider;
 			
 			nombre = obtenerNombreSpritePlat(paisStrActualizado,2);
 		}
 		else if (num.Contains("3"))
 		{
-			float sizePlat3 = 35;
 			colliderPlat = plat.GetComponent<BoxCollider>();
 			sizeCollider = colliderPlat.size;
-			sizeCollider.x = sizePlat3;
+			sizeCollider.x = variableGlobal.SIZEPLAT3;
 			colliderPlat.size = sizeCollider;
 			
 			nombre = obtenerNombreSpritePlat(paisStrActualizado,3);
@@ -1844,11 +1840,11 @@ public partial class criki : MonoBehaviour
 	public float hallarSizeXPlataformaEspecial(string str)
 	{	
 		if (str.Contains("Gigante"))
-			return 630;
+			return variableGlobal.SIZEGIGANTE;
 		else if (str.Contains("Banana"))
-			return 420;
+			return variableGlobal.SIZEBANANA;
 		else if (str.Contains("Descanso") )
-			return 2381;
+			return variableGlobal.SIZEDESCANSO;
 		else
 			return 0;
 	}

@@ -141,7 +141,7 @@ public class policia : MonoBehaviour
 		
 		this.index = index;
 		
-		posFinal = posX + 2381;
+		posFinal = posX + variableGlobal.SIZEDESCANSO;
 	}
 	
 	

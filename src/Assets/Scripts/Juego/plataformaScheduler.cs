@@ -925,7 +925,7 @@ public partial class plataformaScheduler : MonoBehaviour
 
     public virtual float despYPlatDescanso()
     {
-        return 1190.5f + variableGlobal.DELTA_SALTO-85;
+        return variableGlobal.SIZEDESCANSO / 2 + variableGlobal.DELTA_SALTO-85;
     }
 
     public virtual void despYPlatSalto()
@@ -1540,34 +1540,28 @@ public partial class plataformaScheduler : MonoBehaviour
 
     public virtual float hallarSizeXPlataforma(string str)
     {
-        int sizeXIn = 0;
-        int s1 = 630;
-        int s2 = 420;
-        int s3 = 2381;
-        int s4 = 129;
-        int s5 = 56;
-        int s6 = 35;
+        float sizeXIn = 0;
 
         if (str.Contains("plataformaGigante"))
-            sizeXIn = s1;
+            sizeXIn = variableGlobal.SIZEGIGANTE;
 
         else if (str.Contains("plataformaBanana"))
-            sizeXIn = s2;
+            sizeXIn = variableGlobal.SIZEBANANA;
 
         else if (str.Contains("plataformaDescanso"))
-            sizeXIn = s3;
+            sizeXIn = variableGlobal.SIZEDESCANSO;
 
         else
         {
             string str3 = str.Split(new string[] { "__" }, StringSplitOptions.None)[0];
             if (str3.Contains("1"))
-                sizeXIn = s4;
+                sizeXIn = variableGlobal.SIZEPLAT1;
 
             else if (str3.Contains("2"))
-                sizeXIn = s5;
+                sizeXIn = variableGlobal.SIZEPLAT2;
 
             else if (str3.Contains("3"))
-                sizeXIn = s6;
+                sizeXIn = variableGlobal.SIZEPLAT3;
         }
 
         return sizeXIn;
@@ -1575,36 +1569,29 @@ public partial class plataformaScheduler : MonoBehaviour
 
     public virtual void hallarSizeXPlataforma()
     {
-        int s1 = 630;
-        int s2 = 420;
-        int s3 = 2381;
-        int s4 = 129;
-        int s5 = 56;
-        int s6 = 35; 
-        
         if (plataformaActual.name.Contains("plataformaGigante"))
-            this.sizeX = s1;
+            this.sizeX = (int)variableGlobal.SIZEGIGANTE;
 
         else
           if (plataformaActual.name.Contains("plataformaBanana"))
-            this.sizeX = s2;
+            this.sizeX = (int)variableGlobal.SIZEBANANA;
 
         else
             if (plataformaActual.name.Contains("plataformaDescanso"))
-                this.sizeX = s3;
+                this.sizeX = (int)variableGlobal.SIZEDESCANSO;
 
 
         else
         {
             string str3 = plataformaActual.name.Split(new string[] { "__" }, StringSplitOptions.None)[0];
             if (str3.Contains("1"))
-                this.sizeX = s4;
+                this.sizeX = (int)variableGlobal.SIZEPLAT1;
 
             else if (str3.Contains("2"))
-                this.sizeX = s5;
+                this.sizeX = (int)variableGlobal.SIZEPLAT2;
 
             else if (str3.Contains("3"))
-                this.sizeX = s6;
+                this.sizeX = (int)variableGlobal.SIZEPLAT3;
         }
     }
 
@@ -1800,38 +1787,38 @@ public partial class plataformaScheduler : MonoBehaviour
             eliminarPlatBajon();
         
         if (premio == variableGlobal.PREMIO_HONGO)
-            TIMER_PREMIO_CTTE = 10;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_HONGO;
 
         else
         if (premio == variableGlobal.PREMIO_BROWNIE)
-            TIMER_PREMIO_CTTE = 9000;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_NO_IMPORTA;
 
         else
         if (premio == variableGlobal.BAJON)
-            TIMER_PREMIO_CTTE = 9000;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_NO_IMPORTA;
 
         else if (premio == variableGlobal.FASO)
         {
             eliminarPlatBajon();
-            TIMER_PREMIO_CTTE = 9000;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_NO_IMPORTA;
         }
 
         else if (premio == variableGlobal.PREMIO_JUCA)
         {
             eliminarPlatBajon();
-            TIMER_PREMIO_CTTE = 10;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_JUCA;
         }
 
         else if (premio == variableGlobal.PREMIO_TERMO)
         {
             eliminarPlatBajon();
-            TIMER_PREMIO_CTTE = 20;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_TERMO;
         }
 
         else if (premio == variableGlobal.PREMIO_BICHO_COLORADO)
         {
             eliminarPlatBajon();
-            TIMER_PREMIO_CTTE = 9000;
+            TIMER_PREMIO_CTTE = variableGlobal.DURACION_NO_IMPORTA;
         }
 
         huboCreacionPremio = true;
@@ -2185,7 +2172,7 @@ public partial class plataformaScheduler : MonoBehaviour
     {
         float posIni = posCriki;
         float posIniOriginal = posIni;
-        float finIni = posPlataformaX + 1190.5f;
+        float finIni = posPlataformaX + variableGlobal.SIZEDESCANSO / 2;
         float delantaIni;
         delantaIni = default(float);
         float delantaFin;
@@ -2270,7 +2257,7 @@ public partial class plataformaScheduler : MonoBehaviour
             crearCannabis = false;
             timerCannabis = Time.time;
             deboCrearCannabis = true;            
-            crearCannabisZona(posIniOriginal, posPlataformaX + 1190.5f - 100, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 30);
+            crearCannabisZona(posIniOriginal, posPlataformaX + variableGlobal.SIZEDESCANSO / 2 - 100, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 30);
         }
 
         crearBrowniesAlPpio(plataformaParent);
@@ -2280,7 +2267,7 @@ public partial class plataformaScheduler : MonoBehaviour
     {
         float posIni = posCriki;
         float posIniOriginal = posIni;
-        float finIni = posPlataformaX + 1190.5f;
+        float finIni = posPlataformaX + variableGlobal.SIZEDESCANSO / 2;
         float delantaIni;
         delantaIni = default(float);
         float delantaFin;
@@ -2350,7 +2337,7 @@ public partial class plataformaScheduler : MonoBehaviour
             crearCannabis = false;
             timerCannabis = Time.time;
             deboCrearCannabis = true;
-            crearCannabisZona(posIniOriginal, posPlataformaX + 1190.5f - 100, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 30);
+            crearCannabisZona(posIniOriginal, posPlataformaX + variableGlobal.SIZEDESCANSO / 2 - 100, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 30);
         }
 
         crearBrowniesAlPpio(plataformaParent);
@@ -2360,8 +2347,8 @@ public partial class plataformaScheduler : MonoBehaviour
     {
         float platPosX = plataformaNueva.transform.position.x;
         float platPosY = plataformaNueva.transform.position.y;
-        float posIni = platPosX - 1190.5f;
-        float posFin = platPosX + 1190.5f;
+        float posIni = platPosX - variableGlobal.SIZEDESCANSO / 2;
+        float posFin = platPosX + variableGlobal.SIZEDESCANSO / 2;
         posIni += 100;
         posFin -= 200;
         float posIniOriginal = posIni;

@@ -50,7 +50,7 @@ public bool posCrikiMayorTermo =false;
 		
 		
 		if(creo){
-			if(Time.time - timerCreacion > 20){
+			if(Time.time - timerCreacion > variableGlobal.DURACION_TERMO){
 				creo = false;
 				Debug.Log("CREACION SE VUELVE A PONER EN FALSE");
 			}
