@@ -301,9 +301,7 @@ public partial class sceneScheduler : MonoBehaviour
 			}
 			else if(tipo == variableGlobal.NORMAL) {
 			
-				AudioClip como = elegirSonidoBase();
-				
-				audio.clip = como;
+				audio.clip = elegirSonidoBase();
 				
 				audio.Play();
 				
@@ -1296,9 +1294,7 @@ public partial class sceneScheduler : MonoBehaviour
 		destruirNubes();
 		plataformaSchedulerJS.terminarCielo();
 		
-		GameObject GameObjectCielo = GameObject.Find("cielo(Clone)"); 
-		
-		Destroy(GameObjectCielo);
+		Destroy(GameObject.Find("cielo(Clone)"));
 		
 		cambioEstacionJS.cambiarColorFondoBlanco(false);
 		

@@ -2096,7 +2096,6 @@ public partial class criki : MonoBehaviour
 					cambiarEstadoANormal();
 					animacionPiernasNormal();
 					
-					GameObject finalSTR = GameObject.Find("canteroFinal(Clone)");
 				}
 				else if (other.name.Contains("RocaGigante") || other.name.Contains("QuesoGigante"))
 				{
@@ -2320,10 +2319,9 @@ public partial class criki : MonoBehaviour
 			triggerPlataformaHabilitado = false;
 			hayGravedad = true;
 			
-			int finEscena = 0;
 			tk2dSprite spriteCriki = this.GetComponent<tk2dSprite>();
 			Color colorCriki = spriteCriki.color;
-			colorCriki.a = finEscena;
+			colorCriki.a = 0;
 			spriteCriki.color = colorCriki;
 			GameObject rocaGagante;
 			
@@ -2820,11 +2818,9 @@ public partial class criki : MonoBehaviour
 			sceneSchedulerJS.cambiarSonidoInstantaneo(variableGlobal.ENNUBE);
 			sceneSchedulerJS.habilitarTexto("brownie");
 			
-			int finEscena = 1;
-			
 			tk2dSprite spriteCriki = this.GetComponent<tk2dSprite>();
 			Color colorCriki = spriteCriki.color;
-			colorCriki.a = finEscena;
+			colorCriki.a = 1;
 			spriteCriki.color = colorCriki;
 		}
 		

@@ -616,8 +616,7 @@ public partial class plataformaScheduler : MonoBehaviour
                                 }
                                 else if (mariquitaCreada && randomPosPorMariquita == 0)
                                 {
-                                    float z = this.posXIni + 30;
-                                    proxPlataformaX = z + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2;
+                                    proxPlataformaX = this.posXIni + 30 + variableGlobal.DELTA_SALTO + hallarSizeXPlataforma(plataformaNueva.name) / 2;
                                 }
 
                                 else
@@ -1226,7 +1225,6 @@ public partial class plataformaScheduler : MonoBehaviour
         else if (z == 0)
         {           
             int r;
-            r = default(int);
             int num = 3;
 
             if (paisStr == "HOLANDA" || paisStr=="COLORADO")
@@ -1736,10 +1734,8 @@ public partial class plataformaScheduler : MonoBehaviour
                 {
                     boxMiniGrillo = (BoxCollider)objDobleSalto.AddComponent(typeof(BoxCollider));
                     boxMiniGrillo.isTrigger = true;
-                    int xx = 100;
-                    boxMiniGrillo.size = new Vector3(xx, boxMiniGrillo.size.y, boxMiniGrillo.size.z);
-                    int yy = 100;
-                    boxMiniGrillo.size = new Vector3(boxMiniGrillo.size.x, yy, boxMiniGrillo.size.z);
+                    boxMiniGrillo.size = new Vector3(100, boxMiniGrillo.size.y, boxMiniGrillo.size.z);
+                    boxMiniGrillo.size = new Vector3(boxMiniGrillo.size.x, 100, boxMiniGrillo.size.z);
                 }
             } 
         }
@@ -2066,7 +2062,6 @@ public partial class plataformaScheduler : MonoBehaviour
     public virtual int retrocederIndice(int indice, int tipo)//tipo 0 es plataforma chica, tipo 1 especial
     {
         int limite;
-        limite = default(int);
         int a = indice;
         if (tipo == 0)
             limite = 5;
@@ -2173,12 +2168,9 @@ public partial class plataformaScheduler : MonoBehaviour
         float posIni = posCriki;
         float posIniOriginal = posIni;
         float finIni = posPlataformaX + variableGlobal.SIZEDESCANSO / 2;
-        float delantaIni;
-        delantaIni = default(float);
-        float delantaFin;
-        delantaFin = default(float);
+        float delantaIni = 0;
+        float delantaFin = 0;
         int velocidad;
-        velocidad = default(int);
 
         if (sceneSchedulerJS.metrosInt > 2300)        
             velocidad = (int)Mathf.Floor(UnityEngine.Random.Range(1, 4));
@@ -2220,7 +2212,6 @@ public partial class plataformaScheduler : MonoBehaviour
         }
        
         float delanta;
-        delanta = default(float);
         bool terminaDeCrear = false;
         GameObject caracolOBJ = null;
         while (!terminaDeCrear)
@@ -2269,11 +2260,8 @@ public partial class plataformaScheduler : MonoBehaviour
         float posIniOriginal = posIni;
         float finIni = posPlataformaX + variableGlobal.SIZEDESCANSO / 2;
         float delantaIni;
-        delantaIni = default(float);
         float delantaFin;
-        delantaFin = default(float);
         int velocidad;
-        velocidad = default(int);
 
         if (sceneSchedulerJS.metrosInt > 4000)
             velocidad = (int)Mathf.Floor(UnityEngine.Random.Range(0, 2));
@@ -2298,7 +2286,6 @@ public partial class plataformaScheduler : MonoBehaviour
         }
 
         float delanta;
-        delanta = default(float);
         bool terminaDeCrear = false;
         GameObject rocaObj = null;
         int cont = 0;
@@ -2353,7 +2340,6 @@ public partial class plataformaScheduler : MonoBehaviour
         posFin -= 200;
         float posIniOriginal = posIni;
         float delanta;
-        delanta = default(float);
         bool terminaDeCrear = false;
         GameObject obstaculoOBJ = null;
         while (!terminaDeCrear)
@@ -2363,7 +2349,6 @@ public partial class plataformaScheduler : MonoBehaviour
             if (!(posIni >= posFin))
             {
                 int cantidad;
-                cantidad = default(int);
 
                 if (tipoZona == tipoZonaEnum.FUEGO_CHICO || tipoZona == tipoZonaEnum.PIEDRA_CHICA)
                     cantidad = 1;
@@ -2430,9 +2415,7 @@ public partial class plataformaScheduler : MonoBehaviour
         else
 
         {
-            string str2 = tipoZona + "";
-            str2 = str2.ToLower();
-            str =  str2;
+            str = (tipoZona + "").ToLower();
         }           
         
         return str;
