@@ -1029,11 +1029,11 @@ public partial class sceneScheduler : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("music") == 1){
 		
-			AudioClip como = elegirSonidoBase();
+			AudioClip sonidoPais = elegirSonidoBase();
 				
-			if(como != audio.clip) {
+			if(sonidoPais != audio.clip) {
 					
-				audio.clip = como;
+				audio.clip = sonidoPais;
 						
 				audio.Play();
 				
@@ -1302,13 +1302,13 @@ public partial class sceneScheduler : MonoBehaviour
 	
 	public void destruirNubes() {
 		
-		GameObject[] plataformasEnLaEscena = GameObject.FindGameObjectsWithTag("plataforma");
+		GameObject[] plataformas = GameObject.FindGameObjectsWithTag("plataforma");
 	
 		
-		foreach(GameObject ua in plataformasEnLaEscena) {
+		foreach(GameObject plat in plataformas) {
 		
-			if(ua.name.Contains("nube"))
-					Destroy(ua);
+			if(plat.name.Contains("nube"))
+					Destroy(plat);
 		
 		}
 
@@ -1564,13 +1564,13 @@ public partial class sceneScheduler : MonoBehaviour
 	public void congelarCaracoles(bool pausar) {
 		
 		
-		GameObject[] plataformasEnLaEscena = GameObject.FindGameObjectsWithTag("objetos");
+		GameObject[] objetosEnLaEscena = GameObject.FindGameObjectsWithTag("objetos");
 	
 		
-		foreach(GameObject ua in plataformasEnLaEscena) {
+		foreach(GameObject obj in objetosEnLaEscena) {
 		
-			if(ua.name.Contains("caracol"))
-				((caracol) ua.GetComponent(typeof(caracol))).pausar = pausar;
+			if(obj.name.Contains("caracol"))
+				((caracol) obj.GetComponent(typeof(caracol))).pausar = pausar;
 					
 		}
 		

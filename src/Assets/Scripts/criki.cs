@@ -1406,7 +1406,7 @@ public partial class criki : MonoBehaviour
 	
 	public float calcularPuntaje()
 	{
-		float kilometros = sceneSchedulerJS.metrosInt;
+		float metros = sceneSchedulerJS.metrosInt;
 
 		float time = PlayerPrefs.GetFloat("timeStart");
 		time = Time.time - time;
@@ -1417,10 +1417,10 @@ public partial class criki : MonoBehaviour
 		tiempo_minuto += 1;
 		Debug.Log("tiempo luego de cuentas "+tiempo_minuto);
 
-		float personasPorHora = kilometros/tiempo_minuto;
-		Debug.Log("total "+personasPorHora);
+		float puntaje = metros/tiempo_minuto;
+		Debug.Log("total "+puntaje);
 
-		return personasPorHora;
+		return puntaje;
 	}
 	
 	public void setearCrikiEnPlataforma()
@@ -2323,16 +2323,16 @@ public partial class criki : MonoBehaviour
 			Color colorCriki = spriteCriki.color;
 			colorCriki.a = 0;
 			spriteCriki.color = colorCriki;
-			GameObject rocaGagante;
+			GameObject rocaGiganteGrillo;
 			
 			if (other.name.Contains("Colorado"))
-				rocaGagante = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo3"));
+				rocaGiganteGrillo = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo3"));
 			else if (other.name.Contains("Holanda"))
-				rocaGagante = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo2"));
+				rocaGiganteGrillo = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo2"));
 			else
-				rocaGagante = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo1"));
+				rocaGiganteGrillo = (GameObject)Instantiate(Resources.Load("RocaGiganteGrillo1"));
 				
-			rocaGagante.transform.position = new Vector3(other.transform.position.x, other.transform.position.y, rocaGagante.transform.position.z);
+			rocaGiganteGrillo.transform.position = new Vector3(other.transform.position.x, other.transform.position.y, rocaGiganteGrillo.transform.position.z);
 			
 			Destroy(other.transform.parent.gameObject);
 			
@@ -2670,10 +2670,10 @@ public partial class criki : MonoBehaviour
 					audioTresFx.Stop();
 					audioTresFx.PlayOneShot(persecucionMotoRotaFx);
 					Debug.Log("ejecutando audio/......");
-					shake bajoShake = GameObject.Find("tk2dCameraBackGround").GetComponent<shake>();
-					bajoShake.coef_shake_intensity = 0.7f;
-					bajoShake.shake_decay = 0.07f;
-				  bajoShake.Shake();
+					shake shakeBackGround = GameObject.Find("tk2dCameraBackGround").GetComponent<shake>();
+					shakeBackGround.coef_shake_intensity = 0.7f;
+					shakeBackGround.shake_decay = 0.07f;
+				  shakeBackGround.Shake();
 				}
 				else if (str == "policia")
 				{
@@ -2863,15 +2863,15 @@ public partial class criki : MonoBehaviour
 		
 		Debug.Log("cambie de gorrro");
 		
-		int algo = sceneSchedulerJS.paisEstado;
+		int paisActual = sceneSchedulerJS.paisEstado;
 		
 		if (sceneSchedulerJS.distanciaPaisEstado < 300)
 		{
-			obtenerAnimacionProxPais(algo);
+			obtenerAnimacionProxPais(paisActual);
 		}
 		else
 		{
-			obtenerAnimacionPaisActual(algo);
+			obtenerAnimacionPaisActual(paisActual);
 		}
 			
 		if (animCambioGorro != "jamaica")

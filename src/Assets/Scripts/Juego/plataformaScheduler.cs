@@ -271,8 +271,8 @@ public partial class plataformaScheduler : MonoBehaviour
                     if (gobj.name.Contains("__"))
                     {
                         string str2 = gobj.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
-                        int largo = UnityBuiltins.parseInt(str2);
-                        if ((largo + 1) == contPlataforma)
+                        int contPlat = UnityBuiltins.parseInt(str2);
+                        if ((contPlat + 1) == contPlataforma)
                         {
                             Transform miniGrillo = gobj.transform.Find("miniGrillo");
                             if (miniGrillo != null)
@@ -658,21 +658,21 @@ public partial class plataformaScheduler : MonoBehaviour
                             plataformaNueva.transform.position = new Vector3(plataformaNueva.transform.position.x, plataformaActual.transform.position.y + deltaY, plataformaNueva.transform.position.z);
 
 
-                            GameObject posCaidaNube = null;
-                            float deltaCayoNube = 50;
+                            GameObject bichoReventado = null;
+                            float deltaYBichoReventado = 50;
                             if (dibujarCaballoReventado)
                             {
                                 dibujarCaballoReventado = false;
                                 GameObject caballitoOBJ = GameObject.Find("caballito(Clone)");
                                 if (caballitoOBJ != null)
-                                    ((caballito)caballitoOBJ.GetComponent(typeof(caballito))).setearPosReventado(plataformaNueva.transform.position.x+posXBichoReventado(), plataformaNueva.transform.position.y + deltaCayoNube);
+                                    ((caballito)caballitoOBJ.GetComponent(typeof(caballito))).setearPosReventado(plataformaNueva.transform.position.x+posXBichoReventado(), plataformaNueva.transform.position.y + deltaYBichoReventado);
                                 else
                                 {                                   
-                                    posCaidaNube = GameObject.Find("bichoReventado1(Clone)");
-                                    if (posCaidaNube != null)
+                                    bichoReventado = GameObject.Find("bichoReventado1(Clone)");
+                                    if (bichoReventado != null)
                                     {                                      
-                                        posCaidaNube.transform.position = new Vector3(plataformaNueva.transform.position.x+posXBichoReventado(), posCaidaNube.transform.position.y, posCaidaNube.transform.position.z);
-                                        posCaidaNube.transform.position = new Vector3(posCaidaNube.transform.position.x, plataformaNueva.transform.position.y+deltaCayoNube, posCaidaNube.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(plataformaNueva.transform.position.x+posXBichoReventado(), bichoReventado.transform.position.y, bichoReventado.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(bichoReventado.transform.position.x, plataformaNueva.transform.position.y+deltaYBichoReventado, bichoReventado.transform.position.z);
                                     }                                   
                                 }
                                 
@@ -683,14 +683,14 @@ public partial class plataformaScheduler : MonoBehaviour
                                 dibujarPoliciaReventado = false;
                                 GameObject policiaOBJ = GameObject.Find("policia(Clone)");
                                 if (policiaOBJ != null)
-                                    ((policia)policiaOBJ.GetComponent(typeof(policia))).setearPosReventado(plataformaNueva.transform.position.x+posXBichoReventado(), plataformaNueva.transform.position.y + deltaCayoNube);
+                                    ((policia)policiaOBJ.GetComponent(typeof(policia))).setearPosReventado(plataformaNueva.transform.position.x+posXBichoReventado(), plataformaNueva.transform.position.y + deltaYBichoReventado);
                                 else
                                 {                                                                   
-                                    posCaidaNube = GameObject.Find("bichoReventado3(Clone)");
-                                    if (posCaidaNube != null)
+                                    bichoReventado = GameObject.Find("bichoReventado3(Clone)");
+                                    if (bichoReventado != null)
                                     {
-                                        posCaidaNube.transform.position = new Vector3(plataformaNueva.transform.position.x+posXBichoReventado(), posCaidaNube.transform.position.y, posCaidaNube.transform.position.z);
-                                        posCaidaNube.transform.position = new Vector3(posCaidaNube.transform.position.x, plataformaNueva.transform.position.y + deltaCayoNube, posCaidaNube.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(plataformaNueva.transform.position.x+posXBichoReventado(), bichoReventado.transform.position.y, bichoReventado.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(bichoReventado.transform.position.x, plataformaNueva.transform.position.y + deltaYBichoReventado, bichoReventado.transform.position.z);
                                     }                                   
                                 }
                             }
@@ -700,14 +700,14 @@ public partial class plataformaScheduler : MonoBehaviour
                                 dibujarVespaReventada = false;
                                 GameObject vespaOBJ = GameObject.Find("vespa(Clone)");
                                 if (vespaOBJ != null)
-                                    ((vespa)vespaOBJ.GetComponent(typeof(vespa))).setearPosReventado(plataformaNueva.transform.position.x + posXBichoReventado(), plataformaNueva.transform.position.y + deltaCayoNube);
+                                    ((vespa)vespaOBJ.GetComponent(typeof(vespa))).setearPosReventado(plataformaNueva.transform.position.x + posXBichoReventado(), plataformaNueva.transform.position.y + deltaYBichoReventado);
                                 else
                                 {                                 
-                                    posCaidaNube = GameObject.Find("bichoReventado(Clone)");
-                                    if (posCaidaNube != null)
+                                    bichoReventado = GameObject.Find("bichoReventado(Clone)");
+                                    if (bichoReventado != null)
                                     {                                     
-                                        posCaidaNube.transform.position = new Vector3(plataformaNueva.transform.position.x + posXBichoReventado(), posCaidaNube.transform.position.y, posCaidaNube.transform.position.z);
-                                        posCaidaNube.transform.position = new Vector3(posCaidaNube.transform.position.x, plataformaNueva.transform.position.y + deltaCayoNube, posCaidaNube.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(plataformaNueva.transform.position.x + posXBichoReventado(), bichoReventado.transform.position.y, bichoReventado.transform.position.z);
+                                        bichoReventado.transform.position = new Vector3(bichoReventado.transform.position.x, plataformaNueva.transform.position.y + deltaYBichoReventado, bichoReventado.transform.position.z);
                                     }                                   
                                 }
 
@@ -1198,19 +1198,19 @@ public partial class plataformaScheduler : MonoBehaviour
 
     public virtual void crearZonaOPlataformaComun()
     {
-        int z = UnityEngine.Random.Range(0, RANDOM_ZONA);
+        int randomZona = UnityEngine.Random.Range(0, RANDOM_ZONA);
         
         //no queremos que inicie en zona quemando.
         if (sceneSchedulerJS.metrosInt < 200)
-            z = 0;
+            randomZona = 0;
 
-        if (z != 0)
+        if (randomZona != 0)
         {
             zonasComunes++;
             if (zonasComunes == 8)
             {
                 zonasComunes = 0;
-                z = 0;
+                randomZona = 0;
             }
         }
 
@@ -1222,7 +1222,7 @@ public partial class plataformaScheduler : MonoBehaviour
             crearZonaComun = false;
         }
         
-        else if (z == 0)
+        else if (randomZona == 0)
         {           
             int r;
             int num = 3;
@@ -1980,9 +1980,9 @@ public partial class plataformaScheduler : MonoBehaviour
         GameObject plataforma = null;
         UnityEngine.Debug.Log("plataformaActualCriki.name "+plataformaActualCriki.name);
         string str3 =plataformaActualCriki.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];        
-        int largo = UnityBuiltins.parseInt(str3);
-        largo++;
-        str3 = largo.ToString();
+        int contPlat = UnityBuiltins.parseInt(str3);
+        contPlat++;
+        str3 = contPlat.ToString();
 
         foreach (GameObject gameObj in gameList)
         {
@@ -1993,23 +1993,9 @@ public partial class plataformaScheduler : MonoBehaviour
         if (plataforma != null)
         {
             str3 = plataforma.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
-            largo = UnityBuiltins.parseInt(str3);
-            largo++;
-            str3 = largo.ToString();
-        }
-
-        foreach (GameObject gameObj in gameList)
-        {
-            if (gameObj.name.EndsWith("__" + str3))
-                plataforma = gameObj;
-        }
-
-        if (plataforma != null)
-        {
-            str3 = plataforma.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
-            largo = UnityBuiltins.parseInt(str3);
-            largo++;
-            str3 = largo.ToString();
+            contPlat = UnityBuiltins.parseInt(str3);
+            contPlat++;
+            str3 = contPlat.ToString();
         }
 
         foreach (GameObject gameObj in gameList)
@@ -2021,7 +2007,21 @@ public partial class plataformaScheduler : MonoBehaviour
         if (plataforma != null)
         {
             str3 = plataforma.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
-            largo = UnityBuiltins.parseInt(str3);
+            contPlat = UnityBuiltins.parseInt(str3);
+            contPlat++;
+            str3 = contPlat.ToString();
+        }
+
+        foreach (GameObject gameObj in gameList)
+        {
+            if (gameObj.name.EndsWith("__" + str3))
+                plataforma = gameObj;
+        }
+
+        if (plataforma != null)
+        {
+            str3 = plataforma.name.Split(new string[] { "__" }, StringSplitOptions.None)[1];
+            contPlat = UnityBuiltins.parseInt(str3);
             posX = plataforma.transform.position.x;
 
     
@@ -2296,14 +2296,14 @@ public partial class plataformaScheduler : MonoBehaviour
             posIni += delanta;
             if (!(posIni >= finIni))
             {
-                string caracol = "rocaGigante";
+                string roca = "rocaGigante";
                 if (plataformaParent.name.Contains("Colorado"))
-                    caracol += "Colorado";
+                    roca += "Colorado";
 
                 else if (plataformaParent.name.Contains("Holanda"))
-                    caracol = "quesoGiganteHolanda";
+                    roca = "quesoGiganteHolanda";
 
-                rocaObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(caracol));
+                rocaObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(roca));
                 rocaObj.transform.position = new Vector3(posIni, rocaObj.transform.position.y, rocaObj.transform.position.z);
                 rocaObj.transform.position = new Vector3(rocaObj.transform.position.x, posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL + 3, rocaObj.transform.position.z);
                 rocaObj.transform.parent = plataformaParent.transform;
@@ -2312,7 +2312,7 @@ public partial class plataformaScheduler : MonoBehaviour
                     rocaObj.transform.position = new Vector3(rocaObj.transform.position.x, rocaObj.transform.position.y - 18, rocaObj.transform.position.z);
 
                 if (plataformaParent.name.Contains("Colorado"))
-                    ((global::caracol)rocaObj.transform.Find("rocaGiganteSprite").GetComponent(typeof(global::caracol))).setearYPlataforma(posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 72);
+                    ((caracol)rocaObj.transform.Find("rocaGiganteSprite").GetComponent(typeof(caracol))).setearYPlataforma(posPlataformaY + variableGlobal.DESP_PLAT_ESPECIAL - 72);
                 
             }
             else

@@ -5,7 +5,7 @@ public class termoTrigger : MonoBehaviour
 {
 	
 	float timerDestroy;
-	GameObject crikis;
+	GameObject crikiObj;
 	bool unaVez;
 		
 	public termoTrigger (){
@@ -16,13 +16,13 @@ public class termoTrigger : MonoBehaviour
 	public virtual void Start (){
 		
 		timerDestroy = Time.time;
-		crikis = GameObject.Find("criki");
+		crikiObj = GameObject.Find("criki");
     }
 	float posCrikiActual;
 
     public virtual	void Update (){
 		
-		if (crikis.transform.position.x > transform.position.x  	){
+		if (crikiObj.transform.position.x > transform.position.x  	){
 		
 			
 		if(unaVez){

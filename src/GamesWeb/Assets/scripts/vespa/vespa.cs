@@ -28,9 +28,9 @@ public class vespa : MonoBehaviour
 	
 	int index;
 	
-	float posCaballoX;
+	float posReventadoX;
 	
-	float posCaballoY;
+	float posReventadoY;
 	
 	public	vespa (){
 				
@@ -110,8 +110,8 @@ public class vespa : MonoBehaviour
     public virtual	void instanciarBichoRoto ()
 	{
 		GameObject go = (GameObject)Instantiate(Resources.Load("bichoReventado"));
-		go.transform.position = new Vector3 ( posCaballoX + 10,go.transform.position.y,go.transform.position.z);
-		go.transform.position = new Vector3 ( go.transform.position.x,posCaballoY,go.transform.position.z);
+		go.transform.position = new Vector3 ( posReventadoX + 10,go.transform.position.y,go.transform.position.z);
+		go.transform.position = new Vector3 ( go.transform.position.x,posReventadoY,go.transform.position.z);
 
 		crikiJS.playSonido("persecucionMotoRota");
 		
@@ -121,8 +121,8 @@ public class vespa : MonoBehaviour
     public virtual	void setearPosReventado (float posX, float posY)
 	{
 		
-		posCaballoX = posX;
-		posCaballoY = posY;
+		posReventadoX = posX;
+		posReventadoY = posY;
 		
 	}
 	
