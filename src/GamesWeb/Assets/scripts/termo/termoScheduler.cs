@@ -24,8 +24,6 @@ plataformaScheduler plataformaSchedulerJS;
 public bool posCrikiMayorTermo =false;
 	
 	public termoScheduler (){
-	PRIMER_BICHO =	1;
-	SEGUNDO_BICHO=2;
 	}
 	
 	public virtual void Start (){
