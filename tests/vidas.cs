@@ -92,6 +92,17 @@ namespace RunCriki.Tests
 			grillo.quedarseQuietoPorCaida = true;
 			Assert.Contains("after cae plat", log(() => esperar(7)));
 			Assert.Equal("5x", grillo.lifeText.text);
+
+			plataformas.comenzar = false; // no platform ahead: the revive goes back to the one the cricket stands on
+			foreach (GameObject p in GameObject.FindGameObjectsWithTag("plataforma"))
+				if (p.transform.position.x > 1000)
+					Object.Destroy(p);
+			grillo.transform.position = new Vector3(1000, grillo.transform.position.y, grillo.transform.position.z);
+			pisarPlataformas(1);
+			grillo.quedarseQuietoPorCaida = true;
+			hasta(() => grillo.miAnimationTorso.CurrentClip.name == "reviveSalta");
+			hasta(() => !grillo.miAnimationTorso.CurrentClip.name.StartsWith("revive"));
+			Assert.True(grillo.transform.position.x < grillo.plataformaActualCriki.transform.position.x, "not the platform the first revive found");
 		}
 
 		[Fact]

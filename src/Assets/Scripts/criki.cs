@@ -1633,6 +1633,7 @@ public partial class criki : MonoBehaviour
 			
 			int i;
 			bool flag = false;
+			targetPlataforma = null;
 			
 				if (tipo != NUBE) //si ya estaba en una plataforma normal
 				{
