@@ -113,6 +113,17 @@ namespace RunCriki.Tests
 			script<shaderScheduler>("shaderScheduler").activarPsycoDelico();
 			esperar(41);
 			Assert.Equal(estacion.TARDE, estacion.estacion);
+
+			correr(); // a pause at the start of the dawn does not make it fade in all at once
+			quieto();
+			estacion = script<cambioEstacion>("cambioEstacion");
+			estacion.estacion = estacion.NOCHE;
+			esperar(34.1f);
+			programa.ejecutar("send sceneScheduler onPause");
+			esperar(3);
+			programa.ejecutar("send sceneScheduler onPause");
+			esperar(2.2f);
+			Assert.InRange(estacion.backGroundSecundario.color.a, 0.001f, 0.1f);
 		}
 	}
 }

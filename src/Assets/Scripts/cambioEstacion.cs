@@ -406,7 +406,8 @@ public class cambioEstacion : MonoBehaviour
 	
 	public IEnumerator  resolverTransicionNocheAmanecer ()
 	{
-		yield return new WaitForSeconds(2);
+		if(Time.time - timerParticle < 2)
+			yield break;
 		igualarColor();
 		simpleTransicion();
 	}
