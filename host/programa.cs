@@ -56,6 +56,8 @@ namespace RunCriki
 			if (orden == "type" && partes.Length >= 2)
 			{
 				tk2dTextMesh texto = objeto.GetComponent<tk2dTextMesh>();
+				if (texto == null)
+					return "> " + objeto.name + " has no text";
 				texto.text = partes.Length == 3 ? partes[2] : "";
 				texto.Commit();
 				return "> typed \"" + texto.text + "\" in " + objeto.name;

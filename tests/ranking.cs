@@ -27,6 +27,7 @@ namespace RunCriki.Tests
 		public void elPuntajeGuardadoApareceEnLaListaDelPais()
 		{
 			abrirRanking("Ana", 321);
+			Assert.Equal("> countrySelector has no text", programa.ejecutar("type countrySelector Ana"));
 			Assert.False(Engine.FindAny("lista").active);
 			Assert.Equal("JAMAICA", script<tk2dTextMesh>("countryText").text);
 			Assert.Equal("bandera_JAMAICA", paisesJS.bandera.CurrentSprite.name);
