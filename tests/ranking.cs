@@ -60,6 +60,16 @@ namespace RunCriki.Tests
 			Assert.Single(paisesJS.personas, "Beto");
 			Assert.DoesNotContain(paisesJS.puntajesText, t => t.text == "50");
 
+			abrirRanking("Dora", 80); // a save that found no server can be made again
+			conServidor(false);
+			script<rankingScheduler>("rankingScheduler").guardarEnServidor();
+			esperar(0.1f);
+			conServidor();
+			script<rankingScheduler>("rankingScheduler").guardarEnServidor();
+			esperar(0.1f);
+			abrirRanking("", 0);
+			Assert.Contains("Dora", paisesJS.personas);
+
 			PlayerPrefs.SetInt("desdeHome", 1);
 			programa.ejecutar("send rankingScheduler onBackToGame");
 			esperar(0.1f);

@@ -237,7 +237,7 @@ namespace UnityEngine
 			request = client.GetStringAsync(this.url);
 		}
 
-		// Blocks until the answer is in (a coroutine yielding a WWW resumes when it is done).
+		// Blocks until the answer is in (a coroutine yielding a WWW resumes, from the next frame on, when it is done).
 		internal bool Wait()
 		{
 			if (isDone)

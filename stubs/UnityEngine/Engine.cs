@@ -192,9 +192,9 @@ namespace UnityEngine
 						w.until = Time.time + w.seconds;
 						c.waitingFor = w;
 					}
-					else if (top.Current == null)
+					else if (top.Current == null || top.Current is WWW)
 					{
-						c.waitingFor = null;
+						c.waitingFor = top.Current;
 						return;
 					}
 					else

@@ -161,6 +161,9 @@ public class rankingScheduler : MonoBehaviour
 
 		string stringURL = null;
 
+		if (t_load.error != null)
+			guardeEnServidor = false;
+
 		if (t_load.isDone)
 		{
 			stringURL = t_load.text;
